@@ -1,0 +1,22 @@
+namespace PPDB_DAL.Structs.Insert_Return_Objects.Broker
+{
+	#region Code
+
+	/// <summary>
+	/// Description of Create_Broker_Tax_Center_Return_Structure.
+	/// </summary>
+	public struct Create_Broker_Tax_Center_Return_Structure
+	{
+			/// <summary>
+			/// The TAX_CENTER field of the record that was entered, type int.
+			/// </summary>
+			public int Tax_Center;
+
+			/// <summary>
+			/// This structure must have a message with any stored procedure or function responses.
+			/// </summary>
+			public string Return_Message;
+	}
+		
+	#endregion
+}

@@ -1,0 +1,27 @@
+namespace PPDB_DAL.Structs.Insert_Return_Objects.Contact
+{
+	#region Code
+
+	/// <summary>
+	/// Description of Create_Contact_Fax_Number_Return_Structure.
+	/// </summary>
+	public struct Create_Contact_Fax_Number_Return_Structure
+	{
+			/// <summary>
+			/// The FAX_NUMBER_ID field of the record that was entered, type int.
+			/// </summary>
+			public int Fax_Number_ID;
+
+			/// <summary>
+			/// The CONTACT_FAX_NUMBER_ID field of the record that was entered, type int.
+			/// </summary>
+			public int Contact_Fax_Number_ID;
+
+			/// <summary>
+			/// This structure must have a message with any stored procedure or function responses.
+			/// </summary>
+			public string Return_Message;
+	}
+		
+	#endregion
+}

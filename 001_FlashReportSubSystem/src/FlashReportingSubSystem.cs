@@ -1,6 +1,3 @@
-using System.Management;
-using System.Security.Cryptography;
-using CrystalDecisions.CrystalReports;
 using CrystalDecisions.CrystalReports.Engine;
 namespace FlashReportSubSystem
 {

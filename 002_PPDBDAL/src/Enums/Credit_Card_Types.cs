@@ -1,4 +1,3 @@
-using System;
 
 namespace PPDB_DAL.Enums
 {

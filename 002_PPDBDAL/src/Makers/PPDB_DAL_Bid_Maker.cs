@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Data.SqlClient;
 using System.Data;
 using System.Text;
-using System.Runtime.CompilerServices;
 
 namespace PPDB_DAL.Makers
 {
@@ -522,21 +521,21 @@ namespace PPDB_DAL.Makers
             }
             catch (Exceptions.Misc.PPDB_DAL_SQL_Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Customer_Product_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
             }
             catch (Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Customer_Product_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
             }
             catch (Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Customer_Product_Exception("General Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception("General Exception Encountered. - " + ex.Message.ToString());
             }
             // If the insert fails here, the old product has already been archived.
             if (newId < 0)
             {
                 errCodes.Append("1");
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Customer_Product_Exception("Unable to insert customer terms into the system. The Transaction was rolled back.");
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception("Unable to insert customer terms into the system. The Transaction was rolled back.");
             }
 
             try
@@ -566,22 +565,22 @@ namespace PPDB_DAL.Makers
             }
             catch (Exceptions.Misc.PPDB_DAL_SQL_Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
             }
             catch (Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("SQL Exception Encountered. - " + ex.Message.ToString());
             }
             catch (Exception ex)
             {
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("General Exception Encountered. - " + ex.Message.ToString());
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("General Exception Encountered. - " + ex.Message.ToString());
             }
             // A negative schedule identity is a failed insert. At this point the new customer
             // product row already exists.
             if (bidScheduleId < 0)
             {
                 errCodes.Append("1");
-                throw new Exceptions.Insert.Bid.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("Unable to insert customer terms into the system. The Transaction was rolled back.");
+                throw new Exceptions.Insert.Product.PPDB_DAL_Insert_Product_Bid_Schedule_Exception("Unable to insert customer terms into the system. The Transaction was rolled back.");
             }
 
             try

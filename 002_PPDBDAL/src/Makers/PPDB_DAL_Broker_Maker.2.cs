@@ -1,20 +1,8 @@
 using System;
-using System.Data.SqlClient;
-using System.Security.Cryptography;
 using System.Text;
 
-using PPDB_DAL.DataSets;
-using PPDB_DAL.DatabaseAdapters;
 
-using PPDB_DAL.Structs.Override_Candidates;
 using PPDB_DAL.Exceptions.Insert.Broker;
-using PPDB_DAL.Extensions.NxBLL.Change_Object;
-using PPDB_DAL.Structs.Billing;
-using PPDB_DAL.Structs.Insert_Return_Objects.Broker;
-using PPDB_DAL.Structs.Shippping;
-using PPDB_DAL.Structs.Quotes;
-using PPDB_DAL.Structs.Invoice;
-using PPDB_DAL.Structs.PO;
 
 namespace PPDB_DAL.Makers
 {
@@ -218,7 +206,7 @@ namespace PPDB_DAL.Makers
             {
                 // The address must be inserted first, because the link insert below needs its new
                 // ID.
-                Address_ID = this.insert_Address_1(MyConn, null,
+                Address_ID = insert_Address_1(MyConn, null,
                                                                         Street_Number,
                                                                         Street_Name,
                                                                         Sub_Address,
@@ -262,7 +250,7 @@ namespace PPDB_DAL.Makers
             // refers to the address just inserted.
             try
             {
-                Broker_Shipping_Address_ID = this.insert_Broker_Shipping_Address_1(MyConn, null,
+                Broker_Shipping_Address_ID = insert_Broker_Shipping_Address_1(MyConn, null,
                                                                       Broker_ID,
                                                                       Address_ID);
                 My_struct.Broker_Ship_Address = Broker_Shipping_Address_ID;
@@ -346,7 +334,7 @@ namespace PPDB_DAL.Makers
             {
                 // Any exception from the address insert becomes PPDB_DAL_Insert_Address_Exception,
                 // the same type that the negative-ID check below throws.
-                Address_ID = this.insert_Address_1(MyConn, null,
+                Address_ID = insert_Address_1(MyConn, null,
                                                                         Street_Number,
                                                                         Street_Name,
                                                                         Sub_Address,
@@ -388,7 +376,7 @@ namespace PPDB_DAL.Makers
                 // Uses the Address_ID that passed the check above. Exceptions here become
                 // PPDB_DAL_Insert_Broker_Remittance_Address_Exception, so callers can tell which
                 // of the two inserts failed.
-                Broker_Remmitance_Address = this.insert_Broker_Remittance_Address_1(MyConn, null,
+                Broker_Remmitance_Address = insert_Broker_Remittance_Address_1(MyConn, null,
                                                                                                Broker_ID,
                                                                                                Address_ID);
                 My_struct.Broker_Remmitance_Address = Broker_Remmitance_Address;

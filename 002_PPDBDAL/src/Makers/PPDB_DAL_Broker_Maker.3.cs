@@ -1,8 +1,5 @@
 using System;
-using System.Linq;
 using System.Text;
-using System.Data.Common;
-using System.Data.SqlClient;
 using System.Reflection;
 using PPDB_DAL.Enums;
 using PPDB_DAL.Exceptions.Debug.Assertion;

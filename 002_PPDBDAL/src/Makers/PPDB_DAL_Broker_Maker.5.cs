@@ -1,7 +1,6 @@
 namespace PPDB_DAL.Makers {
 	using System.Data.SqlClient;
 	using System.Data;
-	using PPDB_DAL;
 	using PPDB_DAL.Exceptions.Misc;
 
 	public partial class PPDB_DAL_Broker_Maker {

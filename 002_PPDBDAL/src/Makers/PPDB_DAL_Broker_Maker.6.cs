@@ -3,14 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using PPDB_DAL.Exceptions.Misc;
-using PPDB_DAL.Exceptions.Account;
-using PPDB_DAL.Exceptions.Generic;
 
-using PPDB_DAL.Structures.Account;
-using PPDB_DAL.Structures.Parameters;
-using PPDB_DAL.Structures.General_Vendor_Purchase_Order_Storage;
-using PPDB_DAL.Structures.History_Vendor_Purchase_Order_Item_Storage;
-using PPDB_DAL.Structures.Empty;
 
 namespace PPDB_DAL.Makers
 {

@@ -110,7 +110,7 @@ namespace PPDB_DAL.Makers
                 // A null transaction is passed, so the update runs on the shared MyConn outside
                 // any transaction this method controls. Because the existence checks run first, no
                 // UPDATE is attempted for a missing record.
-                this.update_System_Settings_Purchasing_Tax_Center_1(MyConn, null, System_Settings_ID, Tax_Center_ID);
+                update_System_Settings_Purchasing_Tax_Center_1(MyConn, null, System_Settings_ID, Tax_Center_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -202,7 +202,7 @@ namespace PPDB_DAL.Makers
             {
                 // The helper receives both identifiers only after both have been confirmed to
                 // exist.
-                this.PPDB_DAL_update_Broker_Actions_Order_After_PO_Generation_1(MyConn, null, Broker_Actions_ID, Status_ID);
+                PPDB_DAL_update_Broker_Actions_Order_After_PO_Generation_1(MyConn, null, Broker_Actions_ID, Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -292,7 +292,7 @@ namespace PPDB_DAL.Makers
                 // Only the vendor-PO-after-printing helper is used here. Its result type says
                 // "Vendor_Order_After_POs_Printed", while the method name says
                 // "Vendor_POs_After_Printing".
-                this.PPDB_DAL_update_Broker_Actions_Vendor_PO_After_Printing_1(MyConn, null, Broker_Actions_ID, Status_ID);
+                PPDB_DAL_update_Broker_Actions_Vendor_PO_After_Printing_1(MyConn, null, Broker_Actions_ID, Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -379,7 +379,7 @@ namespace PPDB_DAL.Makers
                 // All Broker_Default_Status updates share
                 // PPDB_DAL_Update_Broker_Default_Status_Exception. Callers cannot tell which
                 // default column failed from the type alone.
-                this.PPDB_DAL_update_Broker_Default_Status_Invoice_PO_Status_1(MyConn, null, Broker_Default_Status_ID, Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Invoice_PO_Status_1(MyConn, null, Broker_Default_Status_ID, Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -463,7 +463,7 @@ namespace PPDB_DAL.Makers
             // UPDATE the record
             try
             {
-                this.PPDB_DAL_update_Broker_Default_Status_Credit_Memo_Status_1(MyConn, null, Broker_Default_Status_ID, Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Credit_Memo_Status_1(MyConn, null, Broker_Default_Status_ID, Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -545,7 +545,7 @@ namespace PPDB_DAL.Makers
             // UPDATE the record
             try
             {
-                this.PPDB_DAL_update_Broker_Default_Status_Pickup_Status_1(MyConn, null, Broker_Default_Status_ID, Pickup_Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Pickup_Status_1(MyConn, null, Broker_Default_Status_ID, Pickup_Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -628,7 +628,7 @@ namespace PPDB_DAL.Makers
             // UPDATE the record
             try
             {
-                this.PPDB_DAL_update_Broker_Default_Status_Po_Item_Status_1(MyConn, null, Broker_Default_Status_ID, PO_Item_Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Po_Item_Status_1(MyConn, null, Broker_Default_Status_ID, PO_Item_Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -713,7 +713,7 @@ namespace PPDB_DAL.Makers
             {
                 // The QuickBooks default is written only after both identifiers have passed their
                 // existence checks.
-                this.PPDB_DAL_update_Broker_Default_Status_QuickBooks_1(MyConn, null, Broker_Default_Status_ID, QuickBooks_Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_QuickBooks_1(MyConn, null, Broker_Default_Status_ID, QuickBooks_Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -763,7 +763,7 @@ namespace PPDB_DAL.Makers
                 // New_Broker_Name is passed through unchanged. Any limit on length, null or empty
                 // text is left to the helper and the column; the doc comment lists the column as
                 // varchar(40).
-                this.PPDB_DAL_update_Broker_Name(MyConn, null, Broker_ID, New_Broker_Name);
+                PPDB_DAL_update_Broker_Name(MyConn, null, Broker_ID, New_Broker_Name);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -850,7 +850,7 @@ namespace PPDB_DAL.Makers
             try
             {
                 // The receiving helper is reached only once both identifiers have been confirmed.
-                this.PPDB_DAL_update_Broker_Default_Status_Receiving_Status_1(MyConn, null, Broker_Default_Status_ID, Receiving_Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Receiving_Status_1(MyConn, null, Broker_Default_Status_ID, Receiving_Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {
@@ -935,7 +935,7 @@ namespace PPDB_DAL.Makers
             {
                 // The received-goods default update shares the connection, the null transaction
                 // and the exception type with the other Broker_Default_Status methods.
-                this.PPDB_DAL_update_Broker_Default_Status_Received_Status_1(MyConn, null, Broker_Default_Status_ID, Received_Status_ID);
+                PPDB_DAL_update_Broker_Default_Status_Received_Status_1(MyConn, null, Broker_Default_Status_ID, Received_Status_ID);
             }
             catch (PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception my_sql_ex)
             {

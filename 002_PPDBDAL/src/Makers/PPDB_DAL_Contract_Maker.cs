@@ -2,13 +2,11 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using System.Resources;
 using PPDB_DAL.Enums;
 using PPDB_DAL.Exceptions.Debug.Assertion;
 using PPDB_DAL.Exceptions.Misc;
 using System.Reflection;
 using PPDB_DAL.Debug.Assertion;
-using PPDB_DAL.Structs.Insert_Return_Objects;
 using PPDB_DAL.Structs.Insert_Return_Objects.Contract;
 using PPDB_DAL.Exceptions.Insert.Contract;
 

@@ -1,19 +1,13 @@
 using System;
 using System.Data;
-using System.Text;
 using System.Data.SqlClient;
-using System.Linq;
-using System.Text;
 using System.Reflection;
 
 using PPDB_DAL.Enums;
 using PPDB_DAL.Debug.Assertion;
 using PPDB_DAL.Exceptions.Misc;
-using PPDB_DAL.Exceptions.Debug;
 using PPDB_DAL.Exceptions.Debug.Assertion;
-using PPDB_DAL.Exceptions.Insert;
 using PPDB_DAL.Exceptions.Insert.Credit_Memo;
-using PPDB_DAL.Structs;
 using PPDB_DAL.Structs.Insert_Return_Objects.Credit_Memo;
 
 namespace PPDB_DAL.Makers

@@ -5,7 +5,6 @@ namespace PPDB_DAL.Makers
 	using System;
 	using System.Data;
 	using System.Data.SqlClient;
-	using System.Data.SqlTypes;
 	using System.Text;
 
 	/// <summary>

@@ -1,21 +1,4 @@
 namespace PPDB_DAL.Makers {
-    using System;
-    using System.Data;
-    using System.Data.SqlClient;
-    using System.Data.SqlTypes;
-    using System.Reflection;
-    using System.Text;
-    using PPDB_DAL;
-    using PPDB_DAL.Debug;
-    using PPDB_DAL.Enums;
-    using PPDB_DAL.Exceptions;
-    using PPDB_DAL.Exceptions.Debug;
-    using PPDB_DAL.Exceptions.Debug.Assertion;
-    using PPDB_DAL.Exceptions.Insert;
-    using PPDB_DAL.Exceptions.Insert.Help;
-    using PPDB_DAL.Exceptions.Misc;
-    using PPDB_DAL.Structs;
-    using PPDB_DAL.Structs.Insert_Return_Objects.Help;
 
     /// <summary>
     ///PPDB_DAL_Help_Sub_System is the sub class for PPDB_DAL that contins specific method invokations for the suspended help subsystem.

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using PPDB_DAL;
 using PPDB_DAL.Structs.Insert_Return_Objects.Misc;
 using PPDB_DAL.Enums;
 using PPDB_DAL.Exceptions.Debug.Assertion;

@@ -1,5 +1,4 @@
 using System;
-using PPDB_DAL;
 using System.Reflection;
 using System.Data;
 using System.Text;
@@ -9,13 +8,10 @@ using PPDB_DAL.Enums;
 
 using PPDB_DAL.Debug.Assertion;
 
-using PPDB_DAL.Exceptions;
 using PPDB_DAL.Exceptions.Misc;
-using PPDB_DAL.Exceptions.Insert;
 using PPDB_DAL.Exceptions.Insert.Product;
 using PPDB_DAL.Exceptions.Debug.Assertion;
 
-using PPDB_DAL.Structs;
 using PPDB_DAL.Structs.Insert_Return_Objects.Product;
 
 namespace PPDB_DAL.Makers

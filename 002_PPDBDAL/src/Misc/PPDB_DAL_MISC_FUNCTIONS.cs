@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 
 using PPDB_DAL.Exceptions.Misc;
-using PPDB_DAL.Enums;
 
 namespace PPDB_DAL.Misc
 {

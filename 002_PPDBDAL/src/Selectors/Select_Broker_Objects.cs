@@ -1,10 +1,8 @@
 using System;
-using System.Reflection;
 using System.Data;
 using System.Data.SqlClient;
 using PPDB_DAL.Debug.Assertion;
 using PPDB_DAL.Enums;
-using PPDB_DAL.Exceptions.Debug;
 using PPDB_DAL.Exceptions.Debug.Assertion;
 using PPDB_DAL.Exceptions.Misc;
 using PPDB_DAL.Exceptions.Select.Broker;

@@ -1,12 +1,10 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Reflection;
 using PPDB_DAL.Debug.Assertion;
 using PPDB_DAL.Exceptions.Debug.Assertion;
 using PPDB_DAL.Exceptions.Misc;
 using PPDB_DAL.Exceptions.Select.Customer;
-using PPDB_DAL.Structs.Select_Return_Objects.Misc;
 using PPDB_DAL.Structs.Select_Return_Objects.Customer;
 using Enum_Debug_Assertions = PPDB_DAL.Enums.Assertion_Check;
 namespace PPDB_DAL.Selectors{

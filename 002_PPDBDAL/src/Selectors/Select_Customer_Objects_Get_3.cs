@@ -1,8 +1,4 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
-using PPDB_DAL.Structs.Select_Return_Objects.Misc;
-using PPDB_DAL.Structs.Select_Return_Objects.Customer;
 
 namespace PPDB_DAL.Selectors{
     public partial class Select_Customer_Objects{

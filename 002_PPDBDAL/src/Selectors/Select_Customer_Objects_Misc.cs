@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Reflection;
 using PPDB_DAL.Debug.Assertion;
 using PPDB_DAL.Exceptions.Debug.Assertion;

@@ -92,4 +92,10 @@ namespace PPDB_DAL.Exceptions.Insert.Vendor
 		{
 		}
 	}
+	public class PPDB_DAL_Insert_Vendor_Into_Type_Exception : ApplicationException
+	{
+		public PPDB_DAL_Insert_Vendor_Into_Type_Exception(string message) : base(message)
+		{
+		}
+	}
 }

@@ -1,6 +1,3 @@
-using System;
-using System.ComponentModel;
-using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace Flash

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Windows.Forms;
 using Flash;
 using PPDB_DAL.Exceptions.Misc;
 using PPDB_DAL.Exceptions.Select.Customer;
-using PPDB_DAL.Exceptions.Select.Vendor;
 
 namespace Flash_Utils
 {

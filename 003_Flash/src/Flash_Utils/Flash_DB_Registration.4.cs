@@ -1,13 +1,7 @@
 using System;
-using PPDB_DAL;
-using PPDB_Global;
 using PPDB_DAL.Exceptions.Misc;
-using PPDB_DAL.Exceptions.Database;
-using PPDB_Objects;
 using System.Data.SqlClient;
-using System.Data.SqlTypes;
 using System.Data;
-using System.ServiceProcess;
 
 namespace Flash_Utils
 {

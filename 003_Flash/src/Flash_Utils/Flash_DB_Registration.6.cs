@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using PPDB_DAL;
-using System.Windows.Forms;
 
 namespace Flash_Utils
 {

@@ -1,12 +1,6 @@
 using System;
-using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using System.Security.Cryptography;
-using System.ServiceProcess;
-using System.Data.OleDb;
-using PPDB_DAL;
-using System.Net.NetworkInformation;
 
 namespace Flash_Utils
 {

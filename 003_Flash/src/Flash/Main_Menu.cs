@@ -1,0 +1,45 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Flash
+{
+	/// <summary>
+	/// The main window: holds the broker, the user and the broker's own customer, and opens the
+	/// forms with those set.
+	/// </summary>
+	public class Main_Menu : System.Windows.Forms.Form
+	{
+		public int Current_Broker_ID = 0;
+		public int Current_User_ID = 0;
+		public int Current_Customer_ID = 0;
+
+		private FlowLayoutPanel Buttons = new FlowLayoutPanel();
+
+		public Main_Menu(int Broker_ID, int User_ID)
+		{
+			Current_Broker_ID = Broker_ID;
+			Current_User_ID = User_ID;
+			DataTable Customer = new Flash_Utils.Flash_DB_Registration().Get_Broker_As_Customer(Broker_ID);
+			if (Customer.Rows.Count > 0)
+				Current_Customer_ID = Convert.ToInt32(Customer.Rows[0][0]);
+
+			this.Text = "Flash!";
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.ClientSize = new Size(420, 300);
+			Buttons.Dock = DockStyle.Fill;
+			Buttons.Padding = new Padding(10);
+			this.Controls.Add(Buttons);
+		}
+
+		private void Add_Button(string Caption, EventHandler Open)
+		{
+			Button b = new Button();
+			b.Text = Caption;
+			b.Size = new Size(185, 40);
+			b.Click += Open;
+			Buttons.Controls.Add(b);
+		}
+	}
+}

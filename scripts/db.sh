@@ -2,6 +2,7 @@
 # MariaDB for the PPDB database, run as a plain process with the project's own data folder.
 #   scripts/db.sh start   creates the data folder when it is new, starts mariadbd and waits for it
 #   scripts/db.sh load    (re)creates the database PPDB from 002_PPDBDAL/db/*.sql
+#   scripts/db.sh create  loads PPDB only when it isn't there yet
 #   scripts/db.sh stop    stops the mariadbd started here
 # PPDB_DATA chooses the data folder (default .data/mariadb); the socket lies in it.
 set -euo pipefail
@@ -29,6 +30,9 @@ load)
 	client -e "DROP DATABASE IF EXISTS PPDB; CREATE DATABASE PPDB CHARACTER SET utf8mb4"
 	cat "$ROOT"/002_PPDBDAL/db/*.sql | client PPDB
 	;;
+create)
+	[ -n "$(client -N -e "SHOW DATABASES LIKE 'PPDB'")" ] || "$0" load
+	;;
 stop)
 	[ -f "$DATA/mariadbd.pid" ] && kill "$(cat "$DATA/mariadbd.pid")" 2>/dev/null || true
 	for i in $(seq 1 40); do [ -S "$SOCK" ] || break; sleep 0.25; done
@@ -37,6 +41,6 @@ socket)
 	echo "$SOCK"
 	;;
 *)
-	echo "usage: $0 start|load|stop|socket" >&2; exit 2
+	echo "usage: $0 start|load|create|stop|socket" >&2; exit 2
 	;;
 esac

@@ -1628,7 +1628,8 @@ namespace PPDB_DAL.Debug.Assertion
         /// procedure and closes it again, and each refuses to start unless the connection is
         /// Closed, so checks run one at a time. A check that begins while another still holds the
         /// connection open gets an ArgumentException, which the public method then reports as an
-        /// unknown exception. Connect Timeout=30 limits the wait for Open to 30 seconds.
+        /// unknown exception. A check whose procedure fails closes the connection before it
+        /// throws. Connect Timeout=30 limits the wait for Open to 30 seconds.
         /// </summary>
         static private System.Data.SqlClient.SqlConnection MyConn = new System.Data.SqlClient.SqlConnection("user id=sa;password=<password>;initial catalog=PPDB;data source=127.0.0.1\\PPDB;Connect Timeout=30");
         static private System.Data.DataTable MyTable = new System.Data.DataTable();
@@ -1689,12 +1690,14 @@ namespace PPDB_DAL.Debug.Assertion
                         // A SqlException raised while the procedure runs becomes
                         // PPDB_DAL_SQL_Exception. The public method catches this type to report a
                         // sql exception.
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
                         // Any other failure during execution becomes
                         // PPDB_DAL_UNKNOWN_SQL_Exception.
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -1748,10 +1751,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -1802,10 +1807,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -1855,10 +1862,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -1908,10 +1917,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -1961,10 +1972,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2014,10 +2027,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2066,10 +2081,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2118,10 +2135,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2171,10 +2190,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2223,10 +2244,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2275,10 +2298,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2327,10 +2352,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2384,10 +2411,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2436,10 +2465,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2488,10 +2519,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2540,10 +2573,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2592,10 +2627,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2644,10 +2681,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2697,10 +2736,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2749,10 +2790,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2801,10 +2844,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2853,10 +2898,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2905,10 +2952,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -2957,10 +3006,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3009,10 +3060,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3061,10 +3114,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3113,10 +3168,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3165,10 +3222,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3217,10 +3276,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3269,10 +3330,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3321,10 +3384,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3373,10 +3438,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3425,10 +3492,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3477,10 +3546,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3529,10 +3600,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3581,10 +3654,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3637,10 +3712,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3690,10 +3767,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3742,10 +3821,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3794,10 +3875,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3846,10 +3929,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3898,10 +3983,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -3950,10 +4037,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4002,10 +4091,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4054,10 +4145,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4106,10 +4199,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4158,10 +4253,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4210,10 +4307,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4262,10 +4361,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }
@@ -4314,10 +4415,12 @@ namespace PPDB_DAL.Debug.Assertion
                     }
                     catch (System.Data.SqlClient.SqlException QLE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + QLE.Message.ToString());
                     }
                     catch (Exception UE)
                     {
+                        connection.Close();
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + UE.Message.ToString());
                     }
                 }

@@ -8,89 +8,42 @@ using System.Threading;
 
 namespace SqlServerStandIn
 {
+    /// <summary>The TCP port (env PPDB_SQLSERVER_PORT, default 14330) and the MariaDB connection string
+    /// (env PPDB_SQLSERVER_MARIADB); the SQL Browser answers for the instance PPDB.</summary>
     sealed class Settings
     {
         public int Port = 14330;
         public string MariaDb = "Server=127.0.0.1;Port=3306;User ID=root;Database=PPDB;AllowUserVariables=true;";
-        public bool Browser = true;
-        public string Instance = "PPDB";
-        public bool Trace;
+        public readonly string Instance = "PPDB";
 
-        public const string Usage =
-            "usage: mono SqlServer.exe [--port N] [--mariadb CONNECTION-STRING] [--no-browser] [--instance NAME] [--trace]\n" +
-            "  --port N          TCP port for TDS (default 14330; env PPDB_SQLSERVER_PORT)\n" +
-            "  --mariadb CS      MySqlConnector connection string of the MariaDB database (env PPDB_SQLSERVER_MARIADB;\n" +
-            "                    default Server=127.0.0.1;Port=3306;User ID=root;Database=PPDB;AllowUserVariables=true;)\n" +
-            "  --no-browser      do not answer SQL Browser queries on UDP 127.0.0.1:1434 (env PPDB_SQLSERVER_BROWSER=0)\n" +
-            "  --instance NAME   the instance name the SQL Browser answers for (default PPDB; env PPDB_SQLSERVER_INSTANCE)\n" +
-            "  --trace           dump every request to stderr (env PPDB_SQLSERVER_TRACE=1)";
-
-        public static Settings Parse(string[] args)
+        public static Settings FromEnvironment()
         {
             var s = new Settings();
             string env;
             if ((env = Environment.GetEnvironmentVariable("PPDB_SQLSERVER_PORT")) != null && env != "") s.Port = int.Parse(env);
             if ((env = Environment.GetEnvironmentVariable("PPDB_SQLSERVER_MARIADB")) != null && env != "") s.MariaDb = env;
-            if ((env = Environment.GetEnvironmentVariable("PPDB_SQLSERVER_BROWSER")) != null && env != "") s.Browser = IsYes(env);
-            if ((env = Environment.GetEnvironmentVariable("PPDB_SQLSERVER_INSTANCE")) != null && env != "") s.Instance = env;
-            if ((env = Environment.GetEnvironmentVariable("PPDB_SQLSERVER_TRACE")) != null && env != "") s.Trace = IsYes(env);
-            for (int i = 0; i < args.Length; i++)
-            {
-                Func<string> next = () =>
-                {
-                    if (i + 1 >= args.Length) throw new ArgumentException(args[i] + " needs a value");
-                    return args[++i];
-                };
-                switch (args[i])
-                {
-                    case "--port": s.Port = int.Parse(next()); break;
-                    case "--mariadb": s.MariaDb = next(); break;
-                    case "--browser": s.Browser = true; break;
-                    case "--no-browser": s.Browser = false; break;
-                    case "--instance": s.Instance = next(); break;
-                    case "--trace": s.Trace = true; break;
-                    default: throw new ArgumentException("unknown argument " + args[i]);
-                }
-            }
             return s;
-        }
-
-        static bool IsYes(string v)
-        {
-            v = v.Trim().ToLowerInvariant();
-            return !(v == "0" || v == "no" || v == "false" || v == "off");
         }
     }
 
     static class Program
     {
-        static int Main(string[] args)
+        static void Main()
         {
-            if (Array.IndexOf(args, "--help") >= 0 || Array.IndexOf(args, "-h") >= 0) { Console.WriteLine(Settings.Usage); return 0; }
-            Settings settings;
-            try { settings = Settings.Parse(args); }
-            catch (Exception e)
-            {
-                Console.Error.WriteLine(e.Message);
-                Console.Error.WriteLine(Settings.Usage);
-                return 2;
-            }
+            Settings settings = Settings.FromEnvironment();
             var bridge = new MariaDbBridge(settings.MariaDb);
             var listener = new TcpListener(IPAddress.Loopback, settings.Port);
             listener.Start();
             string browser = "";
-            if (settings.Browser)
+            try
             {
-                try
-                {
-                    var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434));
-                    new Thread(() => AnswerBrowser(udp, settings)) { IsBackground = true, Name = "SQL Browser" }.Start();
-                    browser = ", SQL Browser on udp 127.0.0.1:1434 for instance " + settings.Instance;
-                }
-                catch (SocketException e)
-                {
-                    Console.Error.WriteLine("SqlServer stand-in: no SQL Browser on udp 1434: " + e.Message);
-                }
+                var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434));
+                new Thread(() => AnswerBrowser(udp, settings)) { IsBackground = true, Name = "SQL Browser" }.Start();
+                browser = ", SQL Browser on udp 127.0.0.1:1434 for instance " + settings.Instance;
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine("SqlServer stand-in: no SQL Browser on udp 1434: " + e.Message);
             }
             Console.WriteLine("listening on tcp 127.0.0.1:" + settings.Port + browser + ", MariaDB database " + bridge.Database);
             Console.Out.Flush();

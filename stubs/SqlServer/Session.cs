@@ -47,7 +47,6 @@ namespace SqlServerStandIn
                     byte[] payload;
                     int type = packets.ReadMessage(out status, out payload);
                     if (type < 0) return;
-                    if (settings.Trace) Trace(type, status, payload);
                     if (type == PreLogin && !loggedIn) AnswerPreLogin();
                     else if (type == Login7 && !loggedIn) { if (!(loggedIn = AnswerLogin(payload))) return; }
                     else if (type == Rpc && loggedIn) AnswerRpc(payload);
@@ -166,18 +165,6 @@ namespace SqlServerStandIn
                 return;
             }
             Reply(() => bridge.Call(proc, args, w, this));
-        }
-
-        static void Trace(int type, byte status, byte[] payload)
-        {
-            var sb = new StringBuilder();
-            sb.AppendFormat("<- type 0x{0:X2} status 0x{1:X2} length {2}", type, status, payload.Length);
-            for (int i = 0; i < payload.Length; i++)
-            {
-                if (i % 32 == 0) sb.Append("\n   ");
-                sb.Append(payload[i].ToString("X2")).Append(' ');
-            }
-            Console.Error.WriteLine(sb);
         }
     }
 }

@@ -15,8 +15,6 @@ namespace Flash
 		public int Current_User_ID = 0;
 		public int Current_Customer_ID = 0;
 
-		private FlowLayoutPanel Buttons = new FlowLayoutPanel();
-
 		public Main_Menu(int Broker_ID, int User_ID)
 		{
 			Current_Broker_ID = Broker_ID;
@@ -28,18 +26,6 @@ namespace Flash
 			this.Text = "Flash!";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
-			Buttons.Dock = DockStyle.Fill;
-			Buttons.Padding = new Padding(10);
-			this.Controls.Add(Buttons);
-		}
-
-		private void Add_Button(string Caption, EventHandler Open)
-		{
-			Button b = new Button();
-			b.Text = Caption;
-			b.Size = new Size(185, 40);
-			b.Click += Open;
-			Buttons.Controls.Add(b);
 		}
 	}
 }

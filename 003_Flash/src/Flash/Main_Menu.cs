@@ -27,5 +27,18 @@ namespace Flash
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
 		}
+
+		/// <summary>
+		/// Adds the button that opens one form; the buttons stand in two columns, in the order added.
+		/// </summary>
+		private void Add_Form_Button(string Caption, EventHandler Opener)
+		{
+			int Index = this.Controls.Count;
+			Button Opens = new Button();
+			Opens.Text = Caption;
+			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
+			Opens.Click += Opener;
+			this.Controls.Add(Opens);
+		}
 	}
 }

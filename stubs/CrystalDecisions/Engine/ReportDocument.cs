@@ -4,5 +4,15 @@ namespace CrystalDecisions.CrystalReports.Engine
 {
 	public class ReportDocument
 	{
+		public PrintOptions PrintOptions = new PrintOptions();
+
+		public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
+		{
+		}
+	}
+
+	public class PrintOptions
+	{
+		public string PrinterName = "";
 	}
 }

@@ -205,8 +205,6 @@ namespace Flash
 							spreadsheet.Tables[0].Columns[12].ColumnMapping = MappingType.Hidden;
 							spreadsheet.Tables[0].Columns[13].ColumnMapping = MappingType.Hidden;
 							dataGrid1.DataSource = spreadsheet.Tables[0];
-							// Expand(-1) expands all rows of the grid.
-							this.dataGrid1.Expand(-1);
 							this.label7.Text = "Flash found the following products in your Spreadsheet. Click Next.";
 						}
 						else
@@ -703,7 +701,6 @@ namespace Flash
 			}
 
 			dataGrid2.DataSource = dtErrorWarning;
-			dataGrid2.Expand(-1);
 			// Column widths are fitted to at most the first 200 message rows.
 			this.SizeColumnsToContent(dataGrid2 , 200);
 			return Is_Valid;

@@ -146,8 +146,6 @@ namespace Flash
 			this.dataGrid2.TableStyles.Add(DTS);
 			dataGrid2.DataSource = DT.DefaultView;
 			
-			// Expand(-1) expands every row.
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 		}
@@ -191,7 +189,6 @@ namespace Flash
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			Reload_Holding_Grid();
@@ -452,7 +449,6 @@ namespace Flash
 				// all and preview handlers.
 				DS2.Tables[0].Columns[2].ColumnMapping = System.Data.MappingType.Hidden;
 				dataGrid3.DataSource = DS2.Tables[0];
-				dataGrid3.Expand(-1);
 				
 				OrderStep = 1;
 			}
@@ -622,7 +618,6 @@ namespace Flash
 					DT.DefaultView.AllowNew = false;
 					dataGrid2.DataSource = DT;
 					
-					dataGrid2.Expand(-1);
 					dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 					Reset_Grid_2();
 					if(DT.Rows.Count==0)
@@ -720,7 +715,6 @@ namespace Flash
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -770,7 +764,6 @@ namespace Flash
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -820,7 +813,6 @@ namespace Flash
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -866,7 +858,6 @@ namespace Flash
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -1448,7 +1439,6 @@ namespace Flash
 			DS.Tables[0].Columns[9].ColumnMapping = System.Data.MappingType.Hidden;
 			
 			dataGrid1.DataSource = DS.Tables[0];
-			dataGrid1.Expand(-1);
 
 			// Placing an order is enabled only while holding has rows.
 			if(DS.Tables[0].Rows.Count>0)

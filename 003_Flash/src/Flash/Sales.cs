@@ -113,7 +113,6 @@ namespace Flash
 			myDataSet.Tables[0].Columns[0].ColumnMapping = System.Data.MappingType.Hidden;
 			myDataSet.Tables[0].DefaultView.AllowNew = false;
 			dataGrid3.DataSource=(myDataSet.Tables[0]);
-			dataGrid3.Expand(-1);
 		}
 
 		private void button2_Click(object sender, System.EventArgs e)

@@ -222,8 +222,6 @@ namespace Flash
 						ds=fl.List_Backups(MachineID);
 						ds.Tables[0].Columns[0].ColumnMapping=MappingType.Hidden;
 						dataGrid1.DataSource=ds.Tables[0].DefaultView;
-						//Open data grid and transportation as appropriate
-						dataGrid1.Expand(-1);
 					}
 				}
 				catch

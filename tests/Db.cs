@@ -21,6 +21,19 @@ namespace Flash.Tests
 			}
 		}
 
+		// Runs one query with its values as @p0, @p1, ... and answers its first value.
+		public static object Scalar(string sql, params object[] values)
+		{
+			using (MySqlConnection conn = new MySqlConnection(Connection))
+			using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+			{
+				for (int i = 0; i < values.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				conn.Open();
+				return cmd.ExecuteScalar();
+			}
+		}
+
 		public static int Broker(string name)
 		{
 			return Execute("INSERT INTO Broker (Broker_Name) VALUES (@p0)", name);

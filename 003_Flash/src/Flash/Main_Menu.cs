@@ -26,6 +26,16 @@ namespace Flash
 			this.Text = "Flash!";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
+
+			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
+		}
+
+		private void Sales_Click(object sender, EventArgs e)
+		{
+			Sales Daily_Sales = new Sales();
+			Daily_Sales.Current_Broker_ID = Current_Broker_ID;
+			Daily_Sales.ShowDialog();
+			Daily_Sales.Close();
 		}
 
 		/// <summary>

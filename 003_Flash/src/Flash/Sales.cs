@@ -9,9 +9,7 @@ using PPDB_DAL;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using SQLDMO;
 using Microsoft.Win32;
-using System.ServiceProcess;
 
 namespace Flash
 {

@@ -28,6 +28,7 @@ namespace Flash
 			this.ClientSize = new Size(420, 300);
 
 			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
+			Add_Form_Button("Update Product", new EventHandler(Update_Product_Click));
 		}
 
 		private void Sales_Click(object sender, EventArgs e)
@@ -36,6 +37,42 @@ namespace Flash
 			Daily_Sales.Current_Broker_ID = Current_Broker_ID;
 			Daily_Sales.ShowDialog();
 			Daily_Sales.Close();
+		}
+
+		/// <summary>
+		/// Opens Update_Product for a product picked from the broker's products.
+		/// </summary>
+		private void Update_Product_Click(object sender, EventArgs e)
+		{
+			DataTable Products = new Flash_Utils.Flash_DB_Registration().Get_All_Broker_Products_Details(Current_Broker_ID);
+			Form Picker = new Form();
+			DataGrid Grid = new DataGrid();
+			Button Pick = new Button();
+			Grid.SetBounds(10, 10, 620, 300);
+			Grid.ReadOnly = true;
+			Grid.AllowSorting = false;
+			Grid.CaptionVisible = false;
+			Grid.DataSource = Products;
+			Pick.SetBounds(545, 320, 85, 28);
+			Pick.Text = "Update";
+			Pick.DialogResult = DialogResult.OK;
+			Picker.Text = "Pick the product to update";
+			Picker.ClientSize = new Size(640, 358);
+			Picker.StartPosition = FormStartPosition.CenterParent;
+			Picker.Controls.AddRange(new Control[] { Grid, Pick });
+			Picker.AcceptButton = Pick;
+			bool Picked = Picker.ShowDialog(this) == DialogResult.OK && Products.Rows.Count > 0;
+			int Product_ID = Picked ? Convert.ToInt32(Products.Rows[Grid.CurrentRowIndex][0]) : 0;
+			Picker.Close();
+			if (!Picked)
+				return;
+
+			Update_Product Update = new Update_Product();
+			Update.Current_Broker_ID = Current_Broker_ID;
+			Update.Current_Customer_ID = Current_Customer_ID;
+			Update.Current_Product_ID = Product_ID;
+			Update.ShowDialog();
+			Update.Close();
 		}
 
 		/// <summary>

@@ -354,8 +354,8 @@ namespace Flash
 				}
 
 				// The new id comes from ret, the structure filled in by the create call above.
-				DbHelper.Remap_Cost_Center_Association(this.Current_Product_ID, ret.Customer_Product_ID);
-				DbHelper.Remap_Item_Templates(this.Current_Product_ID, ret.Customer_Product_ID);
+				DbHelper.Remap_Cost_Center_Association(ret.Customer_Product_ID, this.Current_Product_ID);
+				DbHelper.Remap_Item_Templates(ret.Customer_Product_ID, this.Current_Product_ID);
 
 				FlashBox nfb = new FlashBox("Your change has been made.", "Flash!", FlashBox.BOX_TYPE_INTERFACE.OK_INTERFACE, FlashBox.BOX_TYPE_IMAGE.GENERAL_SUCCESS_IMAGE);
 				nfb.ShowDialog();

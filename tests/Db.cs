@@ -1,5 +1,9 @@
 using MySqlConnector;
 
+// The library's existence checks share one static connection, and a Dialogs answers whatever box
+// it sees first, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Flash.Tests
 {
 	// Puts test rows straight into the PPDB database that the SQL Server stand-in serves.

@@ -198,6 +198,8 @@ namespace Flash
 			nv.Current_Broker_ID = this.Current_Broker_ID;
 			nv.ShowDialog();
 			nv.Close();
+			// New_Vendor hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 
 			// Reloading lets the new vendor appear, and it moves the selection back to the first
 			// vendor.
@@ -371,6 +373,8 @@ namespace Flash
 			na.Current_Broker_ID = this.Current_Broker_ID;
 			na.ShowDialog();
 			na.Close();
+			// New_Archive hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 
 			// Reloading lets the new history be chosen, and it moves the selection back to the
 			// first entry.

@@ -206,9 +206,41 @@ namespace Flash.Tests
 		}
 
 		[Fact]
-		public void New_archive_adds_a_history_to_the_broker_list_and_refuses_a_blank_name()
+		public void New_history_from_Update_Product_is_offered_in_its_list()
 		{
+			int[] ids = Product_In_Use(Vendor("Acme"));
 			string title = "Prices " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			Update_Product form = Open_Update(ids[4], ids[0]);
+			Timer fill = new Timer();
+			fill.Interval = 50;
+			fill.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f is New_Archive && f.Visible)
+					{
+						fill.Stop();
+						Field<TextBox>(f, "textBox32").Text = title;
+						Field<Button>(f, "button1").PerformClick();
+					}
+			};
+			try
+			{
+				fill.Start();
+				Field<Button>(form, "button3").PerformClick();
+				Assert.Equal(new object[] { "Spring", title },
+					Field<ComboBox>(form, "comboBox1").Items.Cast<DataRowView>().Select(r => r[1]).ToArray());
+				Assert.True(form.Enabled);
+			}
+			finally
+			{
+				fill.Dispose();
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void A_history_without_a_name_is_refused()
+		{
 			New_Archive form = new New_Archive();
 			form.Current_Broker_ID = Broker;
 			form.Show();
@@ -220,18 +252,12 @@ namespace Flash.Tests
 					Assert.Equal(new[] { "You must provide a name for this archive." }, boxes.Shown);
 				}
 				Assert.True(form.Visible);
-				Assert.Equal(0, new Flash_DB_Registration().Get_Customer_Product_Histories(Broker).Rows.Count);
-
-				Field<TextBox>(form, "textBox32").Text = title;
-				Field<Button>(form, "button1").PerformClick();
-				Assert.False(form.Visible);
 			}
 			finally
 			{
 				form.Close();
 			}
-			DataTable histories = new Flash_DB_Registration().Get_Customer_Product_Histories(Broker);
-			Assert.Equal(new object[] { title }, histories.Rows.Cast<DataRow>().Select(r => r[1]).ToArray());
+			Assert.Equal(0, new Flash_DB_Registration().Get_Customer_Product_Histories(Broker).Rows.Count);
 		}
 	}
 }

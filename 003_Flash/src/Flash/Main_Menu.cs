@@ -26,6 +26,18 @@ namespace Flash
 			this.Text = "Flash!";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
+
+			Add_Form_Button("Order", new EventHandler(Order_Click));
+		}
+
+		private void Order_Click(object sender, EventArgs e)
+		{
+			Order Order_Form = new Order();
+			Order_Form.Current_Broker_ID = Current_Broker_ID;
+			Order_Form.Current_User_ID = Current_User_ID;
+			Order_Form.Current_Customer_ID = Current_Customer_ID;
+			Order_Form.ShowDialog();
+			Order_Form.Close();
 		}
 
 		/// <summary>

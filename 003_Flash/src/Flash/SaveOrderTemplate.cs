@@ -71,10 +71,10 @@ namespace Flash
 			table = DbHelper.Get_Holding_Contents(Current_Broker_ID);
 
 			// With no holdings the loop never runs and the template is left with no items. Columns
-			// 8 and 0 of each row become the two item values; an empty cell makes Convert.ToInt32
-			// throw.
+			// 8 (the product) and 9 (the quantity) of each row become the two item values, as Order
+			// reads them; an empty cell makes Convert.ToInt32 throw.
 			for(int i = 0; i < table.Rows.Count; i++)
-				DbHelper.Create_Order_Template_Item(new_Template,Convert.ToInt32(table.Rows[i].ItemArray.GetValue(8).ToString()), Convert.ToInt32(table.Rows[i].ItemArray.GetValue(0).ToString()));
+				DbHelper.Create_Order_Template_Item(new_Template,Convert.ToInt32(table.Rows[i].ItemArray.GetValue(8).ToString()), Convert.ToInt32(table.Rows[i].ItemArray.GetValue(9).ToString()));
 
 			this.Hide();
 		}

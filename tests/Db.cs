@@ -1,5 +1,9 @@
 using MySqlConnector;
 
+// The library's existence checks share one static connection, and a Dialogs answers whatever box
+// it sees first, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Flash.Tests
 {
 	// Puts test rows straight into the PPDB database that the SQL Server stand-in serves.
@@ -18,6 +22,22 @@ namespace Flash.Tests
 				conn.Open();
 				cmd.ExecuteNonQuery();
 				return (int)cmd.LastInsertedId;
+			}
+		}
+
+		// Runs one query with its values as @p0, @p1, ... and answers its rows.
+		public static System.Data.DataTable Rows(string sql, params object[] values)
+		{
+			using (MySqlConnection conn = new MySqlConnection(Connection))
+			using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+			{
+				for (int i = 0; i < values.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				conn.Open();
+				System.Data.DataTable rows = new System.Data.DataTable();
+				using (MySqlDataReader reader = cmd.ExecuteReader())
+					rows.Load(reader);
+				return rows;
 			}
 		}
 

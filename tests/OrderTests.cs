@@ -117,6 +117,7 @@ namespace Flash.Tests
 			registration.Add_To_Holding(shop.Broker, shop.Product_A, 2);
 			registration.Add_To_Holding_With_Cost_Center(shop.Broker, shop.Product_B, 5, shop.Cost_Center);
 			string name = "Weekly " + Guid.NewGuid();
+			Db.Execute("INSERT INTO Order_Templates (Broker_ID, Order_Template_Name) VALUES (@p0, 'Another')", shop.Broker);
 
 			using (SaveOrderTemplate save = new SaveOrderTemplate())
 			{
@@ -130,11 +131,12 @@ namespace Flash.Tests
 			{
 				Field<ComboBox>(form, "comboBox1").SelectedItem = "By Order Template";
 				ComboBox templates = Field<ComboBox>(form, "comboBox4");
+				templates.SelectedIndex = 1;
 				Assert.Equal(name, templates.Text);
-				templates.SelectedIndex = -1;
-				templates.SelectedIndex = 0;
 
-				DataTable items = (DataTable)Field<DataGrid>(form, "dataGrid2").DataSource;
+				DataGrid grid = Field<DataGrid>(form, "dataGrid2");
+				Assert.NotNull(grid.TableStyles["Table1"].GridColumnStyles["Template_Qty"]);
+				DataTable items = (DataTable)grid.DataSource;
 				Assert.Equal(new[] { shop.Product_A, shop.Product_B }, items.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[11])));
 				Assert.Equal(new[] { 2, 5 }, items.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 				Assert.Equal("Kitchen", items.Rows[1][2]);

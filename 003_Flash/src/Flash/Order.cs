@@ -182,12 +182,14 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			// Turning off AllowNew removes the grid's blank new-row line, so no empty product rows
 			// can be added.
+			// The grid takes the new table before its style is added: Mono's DataGrid makes a style's
+			// columns from the table the grid is bound to when the style is added.
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -612,11 +614,10 @@ namespace Flash
 
 					System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 					DTS.MappingName = "Table1";
-					dataGrid2.TableStyles.Clear();
-					this.dataGrid2.TableStyles.Add(DTS);
-
 					DT.DefaultView.AllowNew = false;
 					dataGrid2.DataSource = DT;
+					dataGrid2.TableStyles.Clear();
+					this.dataGrid2.TableStyles.Add(DTS);
 					
 					dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 					Reset_Grid_2();
@@ -710,10 +711,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -759,10 +760,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -808,10 +809,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -853,10 +854,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();

@@ -50,6 +50,9 @@ namespace Flash
 			Opens.Text = Caption;
 			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
 			Opens.Click += Opener;
+			// The forms end their dialogs by hiding themselves, which under Mono leaves the window
+			// that showed them disabled.
+			Opens.Click += delegate { this.Enabled = true; };
 			this.Controls.Add(Opens);
 		}
 	}

@@ -253,6 +253,8 @@ namespace Flash
 						STF.Current_Broker_ID = this.Current_Broker_ID;
 						STF.ShowDialog();
 						STF.Close();
+						// SaveOrderTemplate hides itself, which under Mono leaves this form disabled.
+						this.Enabled = true;
 						break;
 					case DialogResult.No:
 						break;

@@ -1,5 +1,8 @@
 using MySqlConnector;
 
+// The library's existence checks share one static connection, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Flash.Tests
 {
 	// Puts test rows straight into the PPDB database that the SQL Server stand-in serves.

@@ -505,8 +505,7 @@ namespace PPDB_DAL.Makers
                 myCommand.Parameters.Add("@Person_First_Name_2", SqlDbType.VarChar, 50);
                 myCommand.Parameters["@Person_First_Name_2"].Direction = ParameterDirection.Input;
                 myCommand.Parameters["@Person_First_Name_2"].Value = First_Name;
-                // The last name is sent as VarChar 10, while the first name gets 50.
-                myCommand.Parameters.Add("@Person_Last_Name_3", SqlDbType.VarChar, 10);
+                myCommand.Parameters.Add("@Person_Last_Name_3", SqlDbType.VarChar, 100);
                 myCommand.Parameters["@Person_Last_Name_3"].Direction = ParameterDirection.Input;
                 myCommand.Parameters["@Person_Last_Name_3"].Value = Last_Name;
                 //if we need to return a recordset then use the DataReader object

@@ -22,7 +22,8 @@ namespace Setup
 			using (RegistryKey Settings = Registry.LocalMachine.CreateSubKey("Software\\BriraLio\\MMS_PLUS\\Settings"))
 			{
 				Settings.SetValue("Install_Directory", Install);
-				Settings.SetValue("Storage_Directory", Path.Combine(Install, "Storage"));
+				// The makers put a new customer's, vendor's or inventory's folder straight after this root.
+				Settings.SetValue("Storage_Directory", Path.Combine(Install, "Storage") + Path.DirectorySeparatorChar);
 				Settings.SetValue("SQL_Server_User_ID", "sa");
 				Settings.SetValue("SQL_Server_Password", "");
 				Settings.SetValue("SQL_Connect_String", "user id=sa;password=;initial catalog=PPDB;data source=127.0.0.1\\PPDB");

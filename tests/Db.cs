@@ -1,4 +1,9 @@
 using MySqlConnector;
+using Xunit;
+
+// Data_Integrity_Checker holds one static connection for the whole process and refuses a check while
+// another has it open, as the program never does: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Flash.Tests
 {
@@ -31,6 +36,20 @@ namespace Flash.Tests
 					cmd.Parameters.AddWithValue("@p" + i, values[i]);
 				conn.Open();
 				return cmd.ExecuteScalar();
+			}
+		}
+
+		// Runs an action while a table is renamed away, so that the step writing into it fails.
+		public static void Without(string table, System.Action action)
+		{
+			Execute("RENAME TABLE " + table + " TO " + table + "_Away");
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Execute("RENAME TABLE " + table + "_Away TO " + table);
 			}
 		}
 

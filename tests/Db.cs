@@ -1,4 +1,9 @@
 using MySqlConnector;
+using Xunit;
+
+// Data_Integrity_Checker holds one static connection for the whole process and refuses a check while
+// another has it open, as the program never does: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Flash.Tests
 {
@@ -18,6 +23,19 @@ namespace Flash.Tests
 				conn.Open();
 				cmd.ExecuteNonQuery();
 				return (int)cmd.LastInsertedId;
+			}
+		}
+
+		// Runs one query with its values as @p0, @p1, ... and answers its first value.
+		public static object Scalar(string sql, params object[] values)
+		{
+			using (MySqlConnection conn = new MySqlConnection(Connection))
+			using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+			{
+				for (int i = 0; i < values.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				conn.Open();
+				return cmd.ExecuteScalar();
 			}
 		}
 

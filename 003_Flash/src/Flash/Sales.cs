@@ -9,9 +9,7 @@ using PPDB_DAL;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using SQLDMO;
 using Microsoft.Win32;
-using System.ServiceProcess;
 
 namespace Flash
 {
@@ -113,7 +111,6 @@ namespace Flash
 			myDataSet.Tables[0].Columns[0].ColumnMapping = System.Data.MappingType.Hidden;
 			myDataSet.Tables[0].DefaultView.AllowNew = false;
 			dataGrid3.DataSource=(myDataSet.Tables[0]);
-			dataGrid3.Expand(-1);
 		}
 
 		private void button2_Click(object sender, System.EventArgs e)

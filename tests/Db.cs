@@ -1,4 +1,9 @@
 using MySqlConnector;
+using Xunit;
+
+// Data_Integrity_Checker holds one static connection for the whole process and refuses a check while
+// another has it open, as the program never does: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Flash.Tests
 {

@@ -76,7 +76,7 @@ namespace Flash.Tests
 
 			Assert.Throws<PPDB_DAL_General_Assertion_Failure_Exception>(() => new PPDB_DAL_Contact_Maker().Construct_Contact_Fax_Number(missing, "541", "5550100", "", ""));
 			Assert.Throws<PPDB_DAL_General_Assertion_Failure_Exception>(() => new PPDB_DAL_Misc_System_Maker().Update_Address(missing, 1, "", "", "", "", 0, 0, "", ""));
-			Db.Without("Contact_Address", () =>
+			MakerRecords.Without("Contact_Address", () =>
 				Assert.Throws<PPDB_DAL_Insert_Contact_Address>(() => new PPDB_DAL_Contact_Maker().Construct_Contact_Address(contact, 1, "Lost Lane", "", "", "", 0, 0, "", "", "")));
 			Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM Contact_Address WHERE Contact_ID = @p0", contact)));
 		}

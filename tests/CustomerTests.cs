@@ -235,10 +235,10 @@ namespace Flash.Tests
 			PPDB_DAL_Customer_Maker maker = new PPDB_DAL_Customer_Maker();
 			int customer = Customer();
 			string name = "Person " + Guid.NewGuid();
-			Db.Without("Contact", () =>
+			MakerRecords.Without("Contact", () =>
 				Assert.Throws<PPDB_DAL_Insert_Contact_Exception>(() => maker.Construct_Customer_Contact(customer, name, "", "Lee", "", "", "", "")));
 			Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM Person WHERE Person_First_Name = @p0", name)));
-			Db.Without("Customer_Bill_To_Address", () =>
+			MakerRecords.Without("Customer_Bill_To_Address", () =>
 				Assert.Throws<PPDB_DAL_Insert_Customer_Billing_Address_Exception>(() => maker.Construct_Customer_Billing_Address(customer, 1, "Gone", "", "", "", 0, 0, "", "", "")));
 
 			// The customer's row is written before its folder: without a template the folder fails.

@@ -39,20 +39,6 @@ namespace Flash.Tests
 			}
 		}
 
-		// Runs an action while a table is renamed away, so that the step writing into it fails.
-		public static void Without(string table, System.Action action)
-		{
-			Execute("RENAME TABLE " + table + " TO " + table + "_Away");
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Execute("RENAME TABLE " + table + "_Away TO " + table);
-			}
-		}
-
 		public static int Broker(string name)
 		{
 			return Execute("INSERT INTO Broker (Broker_Name) VALUES (@p0)", name);

@@ -1,4 +1,9 @@
 using MySqlConnector;
+using Xunit;
+
+// Data_Integrity_Checker holds one static connection for the whole process and refuses a check while
+// another has it open, as the program never does: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The library's existence checks share one static connection, so the test classes run one after another.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]

@@ -14,11 +14,10 @@ namespace Flash.Tests
 		private static int[] Product_Rows()
 		{
 			int broker = Db.Broker("Bids " + Guid.NewGuid());
-			int product = Db.Execute("INSERT INTO Broker_Product (Broker_ID, Broker_Product_Description) VALUES (@p0, 'Chicken breast')", broker);
-			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Cafe')", broker);
-			int portion = Db.Execute("INSERT INTO Product_Portion (Broker_Product_ID, Portion_Description) VALUES (@p0, '4 oz')", product);
-			int vendor = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Poultry Co')", broker);
-			int other = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Farm Co')", broker);
+			int customer = MakerRecords.Customer(broker);
+			int portion = MakerRecords.Portion(broker);
+			int vendor = MakerRecords.Vendor(broker);
+			int other = MakerRecords.Vendor(broker);
 			int pack = Db.Execute("INSERT INTO Standard_Packs (Broker_ID, Standard_Pack_Name) VALUES (@p0, 'Case')", broker);
 			int current = Db.Execute("INSERT INTO Customer_Product (Customer_ID, Product_Obvirex_ID, Product_Portion_ID, Vendor_Product_Identification, Product_Cost, Product_Price, Vendor_ID) VALUES (@p0, @p1, @p2, 'PC-4', 30, 36, @p3)",
 				customer, Guid.NewGuid().ToString("N").Substring(0, 20), portion, vendor);

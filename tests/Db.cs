@@ -5,9 +5,6 @@ using Xunit;
 // another has it open, as the program never does: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The library's existence checks share one static connection, so the test classes run one after another.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Flash.Tests
 {
 	// Puts test rows straight into the PPDB database that the SQL Server stand-in serves.

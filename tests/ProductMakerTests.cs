@@ -15,13 +15,12 @@ namespace Flash.Tests
 		private static int[] Product_Rows()
 		{
 			int broker = Db.Broker("Products " + Guid.NewGuid());
-			int product = Db.Execute("INSERT INTO Broker_Product (Broker_ID, Broker_Product_Description) VALUES (@p0, 'Green beans')", broker);
 			return new int[]
 			{
-				Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Diner')", broker),
-				Db.Execute("INSERT INTO Product_Portion (Broker_Product_ID, Portion_Description) VALUES (@p0, '6/10 can')", product),
-				Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Canned Goods Co')", broker),
-				Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Second Source')", broker),
+				MakerRecords.Customer(broker),
+				MakerRecords.Portion(broker),
+				MakerRecords.Vendor(broker),
+				MakerRecords.Vendor(broker),
 				Db.Execute("INSERT INTO Standard_Packs (Broker_ID, Standard_Pack_Name) VALUES (@p0, 'Case')", broker),
 				Db.Execute("INSERT INTO Standard_Packs (Broker_ID, Standard_Pack_Name) VALUES (@p0, 'Each')", broker)
 			};

@@ -24,16 +24,11 @@ namespace Flash.Tests
 			Saved.Restore();
 		}
 
-		private static int Vendor(int broker)
-		{
-			return Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, @p1)", broker, "Vendor " + Guid.NewGuid());
-		}
-
 		[Fact]
 		public void Vendor_joins_a_group_and_a_type_of_its_broker_and_takes_a_QuickBooks_alias()
 		{
 			int broker = Db.Broker("Vendors " + Guid.NewGuid());
-			int vendor = Vendor(broker);
+			int vendor = MakerRecords.Vendor(broker);
 			PPDB_DAL_Vendor_Maker maker = new PPDB_DAL_Vendor_Maker();
 
 			int group = maker.Construct_Vendor_Group(broker, "Produce", "Fresh fruit and vegetables").Vendor_Group_ID;
@@ -53,7 +48,7 @@ namespace Flash.Tests
 		public void Ids_that_are_not_there_are_refused_before_anything_is_written()
 		{
 			int broker = Db.Broker("Vendors " + Guid.NewGuid());
-			int vendor = Vendor(broker);
+			int vendor = MakerRecords.Vendor(broker);
 			PPDB_DAL_Vendor_Maker maker = new PPDB_DAL_Vendor_Maker();
 			int group = maker.Construct_Vendor_Group(broker, "Dairy", "").Vendor_Group_ID;
 			int type = maker.Construct_Vendor_Type(broker, "National", "").Vendor_Type_ID;
@@ -79,16 +74,11 @@ namespace Flash.Tests
 			int broker = Db.Broker("Vendors " + Guid.NewGuid());
 			PPDB_DAL_Vendor_Maker maker = new PPDB_DAL_Vendor_Maker();
 
-			Db.Execute("RENAME TABLE Vendor_Group TO Vendor_Group_Away");
-			try
+			MakerRecords.Without("Vendor_Group", () =>
 			{
 				var e = Assert.Throws<PPDB_DAL_Insert_Vendor_Group_Exception>(() => maker.Construct_Vendor_Group(broker, "Seafood", ""));
 				Assert.Contains("Unable to insert", e.Message);
-			}
-			finally
-			{
-				Db.Execute("RENAME TABLE Vendor_Group_Away TO Vendor_Group");
-			}
+			});
 			Assert.True(maker.Construct_Vendor_Group(broker, "Seafood", "").Vendor_Group_ID > 0);
 		}
 	}

@@ -28,6 +28,7 @@ namespace Flash
 			this.ClientSize = new Size(420, 300);
 
 			Add_Form_Button("Order", new EventHandler(Order_Click));
+			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
 		}
 
 		private void Order_Click(object sender, EventArgs e)
@@ -38,6 +39,14 @@ namespace Flash
 			Order_Form.Current_Customer_ID = Current_Customer_ID;
 			Order_Form.ShowDialog();
 			Order_Form.Close();
+		}
+
+		private void Sales_Click(object sender, EventArgs e)
+		{
+			Sales Daily_Sales = new Sales();
+			Daily_Sales.Current_Broker_ID = Current_Broker_ID;
+			Daily_Sales.ShowDialog();
+			Daily_Sales.Close();
 		}
 
 		/// <summary>

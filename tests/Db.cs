@@ -1,8 +1,9 @@
 using MySqlConnector;
+using Xunit;
 
-// The library's existence checks share one static connection, and a Dialogs answers whatever box
-// it sees first, so the test classes run one after another.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+// Data_Integrity_Checker holds one static connection for the whole process and refuses a check while
+// another has it open, as the program never does: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Flash.Tests
 {
@@ -35,6 +36,22 @@ namespace Flash.Tests
 					cmd.Parameters.AddWithValue("@p" + i, values[i]);
 				conn.Open();
 				return cmd.ExecuteScalar();
+			}
+		}
+
+		// Runs one query with its values as @p0, @p1, ... and answers its rows.
+		public static System.Data.DataTable Rows(string sql, params object[] values)
+		{
+			using (MySqlConnection conn = new MySqlConnection(Connection))
+			using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+			{
+				for (int i = 0; i < values.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				conn.Open();
+				System.Data.DataTable rows = new System.Data.DataTable();
+				using (MySqlDataReader reader = cmd.ExecuteReader())
+					rows.Load(reader);
+				return rows;
 			}
 		}
 

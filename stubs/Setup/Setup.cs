@@ -22,7 +22,7 @@ namespace Setup
 			using (RegistryKey Settings = Registry.LocalMachine.CreateSubKey("Software\\BriraLio\\MMS_PLUS\\Settings"))
 			{
 				Settings.SetValue("Install_Directory", Install);
-				// The makers append a folder name straight onto it, so it ends with a separator.
+				// The makers put a new customer's, vendor's or inventory's folder straight after this root.
 				Settings.SetValue("Storage_Directory", Path.Combine(Install, "Storage") + Path.DirectorySeparatorChar);
 				Settings.SetValue("SQL_Server_User_ID", "sa");
 				Settings.SetValue("SQL_Server_Password", "");

@@ -182,12 +182,14 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			// Turning off AllowNew removes the grid's blank new-row line, so no empty product rows
 			// can be added.
+			// The grid takes the new table before its style is added: Mono's DataGrid makes a style's
+			// columns from the table the grid is bound to when the style is added.
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -251,6 +253,8 @@ namespace Flash
 						STF.Current_Broker_ID = this.Current_Broker_ID;
 						STF.ShowDialog();
 						STF.Close();
+						// SaveOrderTemplate hides itself, which under Mono leaves this form disabled.
+						this.Enabled = true;
 						break;
 					case DialogResult.No:
 						break;
@@ -612,11 +616,10 @@ namespace Flash
 
 					System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 					DTS.MappingName = "Table1";
-					dataGrid2.TableStyles.Clear();
-					this.dataGrid2.TableStyles.Add(DTS);
-
 					DT.DefaultView.AllowNew = false;
 					dataGrid2.DataSource = DT;
+					dataGrid2.TableStyles.Clear();
+					this.dataGrid2.TableStyles.Add(DTS);
 					
 					dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 					Reset_Grid_2();
@@ -710,10 +713,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -759,10 +762,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -808,10 +811,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
@@ -853,10 +856,10 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();

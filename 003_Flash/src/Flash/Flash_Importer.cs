@@ -15,8 +15,6 @@ using PPDB_DAL.Exceptions;
 using PPDB_DAL.Exceptions.Insert.Product;
 using PPDB_DAL.Exceptions.Debug.Assertion;
 
-using FlashReportSubSystem.FlashReportSubSystem;
-
 namespace Flash
 {
 	/// <summary>

@@ -451,6 +451,8 @@ namespace Flash
 									// throws if it does not.
 									decimal NewPrice = Convert.ToDecimal(qp.Out_New_Price.ToString());
 									qp.Close();
+									// QuickPrice hides itself, which under Mono leaves this form disabled.
+									this.Enabled = true;
 									// The old product is archived under the history selected in
 									// comboBox1 before the replacement is built.
 									flash.Archive_Customer_Product(Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()),DiscontinuedVendorID);
@@ -621,6 +623,8 @@ namespace Flash
 			NA.Current_Broker_ID = this.Current_Broker_ID;
 			NA.ShowDialog();
 			NA.Close();
+			// New_Archive hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 			// Reloads the list so a history just created in New_Archive can be chosen.
 			this.Populate_Histories();
 		}

@@ -814,7 +814,7 @@ namespace Flash
 		private void Update_SpreadSheet_With_New_Vars()
 		{
 			Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.openFileDialog1.FileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
+            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.textBox1.Text, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
 
 			Excel.Sheets sheets = curWorkbook.Worksheets;
 			Excel.Worksheet worksheet = (Excel.Worksheet) sheets.get_Item(2);
@@ -855,7 +855,7 @@ namespace Flash
 			// The workbook is saved and closed so the next Get_Spreadsheet call reads the new
 			// values from disk.
 			curWorkbook.Save();
-            curWorkbook.Close(true, this.openFileDialog1.FileName, Type.Missing);
+            curWorkbook.Close(true, this.textBox1.Text, Type.Missing);
 
             // Only Quit is called on the Excel instance. The COM objects are not released here.
             excelApp.Quit();
@@ -864,7 +864,7 @@ namespace Flash
 		private void button6_Click(object sender, System.EventArgs e)
 		{
             Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.openFileDialog1.FileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
+            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.textBox1.Text, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
 			// The workbook is left open in a visible Excel window so the user can edit it. No Quit
 			// is called, so that instance stays running.
 			excelApp.Visible=true;
@@ -956,7 +956,7 @@ namespace Flash
 		private void button7_Click_1(object sender, System.EventArgs e)
 		{
             Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.openFileDialog1.FileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
+            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.textBox1.Text, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
 			excelApp.Visible=true;
 		}
 		
@@ -1033,7 +1033,7 @@ namespace Flash
 		private void Set_Default_Vendor(ref DataSet DS_In)
 		{
 			Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.openFileDialog1.FileName, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
+            Excel.Workbook curWorkbook = excelApp.Workbooks.Open(this.textBox1.Text, 0, false, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 0, 0);
 
 			Excel.Sheets sheets = curWorkbook.Worksheets;
 			Excel.Worksheet worksheet = (Excel.Worksheet) sheets.get_Item(2);
@@ -1046,7 +1046,7 @@ namespace Flash
 			}
 			
 			curWorkbook.Save();
-            curWorkbook.Close(true, this.openFileDialog1.FileName, Type.Missing);
+            curWorkbook.Close(true, this.textBox1.Text, Type.Missing);
 
             excelApp.Quit();
 		}

@@ -30,6 +30,8 @@ namespace Flash
 			Add_Form_Button("Order", new EventHandler(Order_Click));
 			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
 			Add_Form_Button("Update Product", new EventHandler(Update_Product_Click));
+			Add_Form_Button("Import Products", new EventHandler(Flash_Importer_Click));
+			Add_Form_Button("Mass Update", new EventHandler(MassUpdate_Click));
 		}
 
 		private void Order_Click(object sender, EventArgs e)
@@ -84,6 +86,23 @@ namespace Flash
 			Update.Current_Product_ID = Product_ID;
 			Update.ShowDialog();
 			Update.Close();
+		}
+
+		private void Flash_Importer_Click(object sender, EventArgs e)
+		{
+			Flash_Importer Importer = new Flash_Importer();
+			Importer.Current_Broker_ID = Current_Broker_ID;
+			Importer.ShowDialog();
+			Importer.Close();
+		}
+
+		private void MassUpdate_Click(object sender, EventArgs e)
+		{
+			MassUpdate Mass_Update = new MassUpdate();
+			Mass_Update.Current_Broker_ID = Current_Broker_ID;
+			Mass_Update.Current_Customer_ID = Current_Customer_ID;
+			Mass_Update.ShowDialog();
+			Mass_Update.Close();
 		}
 
 		/// <summary>

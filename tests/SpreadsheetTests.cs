@@ -1,0 +1,198 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Flash_Utils;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Flash.Tests
+{
+	// MassUpdate's workbook of the broker's prices, and Flash_Importer's checks of a read sheet.
+	public class SpreadsheetTests
+	{
+		private readonly int Broker = Db.Broker("Sheets " + Guid.NewGuid());
+
+		private static T Field<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		private int Product(int customer, string name, string size, int vendor, string number, string part, decimal price)
+		{
+			int product = Db.Execute("INSERT INTO Broker_Product (Broker_ID, Broker_Product_Description) VALUES (@p0, @p1)", Broker, name);
+			int portion = Db.Execute("INSERT INTO Product_Portion (Broker_Product_ID, Portion_Description) VALUES (@p0, @p1)", product, size);
+			return Db.Execute("INSERT INTO Customer_Product (Customer_ID, Product_Obvirex_ID, Product_Portion_ID, Vendor_Product_Identification, " +
+				"Product_Cost, Product_Price, Vendor_ID) VALUES (@p0, @p1, @p2, @p3, @p4, @p4, @p5)", customer, number, portion, part, price, vendor);
+		}
+
+		private static string[] Row(ISheet sheet, int at)
+		{
+			IRow row = sheet.GetRow(at);
+			return Enumerable.Range(0, 8).Select(c => new DataFormatter().FormatCellValue(row.GetCell(c))).ToArray();
+		}
+
+		[Fact]
+		public void Create_a_spreadsheet_writes_a_sheet_per_vendor_with_its_current_items_and_prices()
+		{
+			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Own')", Broker);
+			int acme = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Acme')", Broker);
+			int baker = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Baker')", Broker);
+			int flour = Product(customer, "Flour", "50 lb", acme, "F-100", "AC-7", 12.5m);
+			int sugar = Product(customer, "Sugar", "25 lb", acme, "S-200", "AC-9", 8m);
+			int kept = Product(customer, "Salt", "1 lb", acme, "S-1", "AC-1", 1m);
+			Db.Execute("UPDATE Customer_Product SET Customer_Product_History_ID = @p0 WHERE Customer_Product_ID = @p1",
+				Db.Execute("INSERT INTO Customer_Product_History (Broker_ID, History_Title) VALUES (@p0, 'Spring')", Broker), kept);
+			string file = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N") + ".xls");
+
+			MassUpdate form = new MassUpdate();
+			form.Current_Broker_ID = Broker;
+			form.Current_Customer_ID = customer;
+			form.Show();
+			try
+			{
+				Button next = Field<Button>(form, "button1");
+				next.PerformClick();
+				Field<ComboBox>(form, "comboBox12").SelectedItem = "Create a Spreadsheet";
+				next.PerformClick();
+				Field<TextBox>(form, "textBox43").Text = file;
+				next.PerformClick();
+				Assert.Equal("Your spreadsheet has been created.", Field<Label>(form, "label7").Text);
+				Assert.True(Field<Button>(form, "button5").Visible);
+			}
+			finally
+			{
+				form.Close();
+			}
+
+			HSSFWorkbook book;
+			using (FileStream saved = File.OpenRead(file))
+				book = new HSSFWorkbook(saved);
+			File.Delete(file);
+			Assert.Equal(new[] { acme + "-Acme", baker + "-Baker" }, Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)));
+			string[] header = { "Do Not Modify", "Do Not Modify", "Product Number", "Vendor Part Number", "Product", "Size", "Old Price", "New Price" };
+			ISheet sheet = book.GetSheetAt(0);
+			Assert.Equal(2, sheet.LastRowNum);
+			Assert.Equal(header, Row(sheet, 0));
+			int portion = Convert.ToInt32(Db.Scalar("SELECT Product_Portion_ID FROM Customer_Product WHERE Customer_Product_ID = @p0", flour));
+			Assert.Equal(new[] { portion.ToString(), flour.ToString(), "F-100", "AC-7", "Flour", "50 lb", "12.5", "12.5" }, Row(sheet, 1));
+			Assert.Equal(sugar.ToString(), Row(sheet, 2)[1]);
+			Assert.Equal(8.0, sheet.GetRow(2).GetCell(6).NumericCellValue);
+			Assert.Equal(header, Row(book.GetSheetAt(1), 0));
+			Assert.Equal(0, book.GetSheetAt(1).LastRowNum);
+		}
+
+		private static readonly string[] Headers = { "Select", "Vendor", "Product ID", "Vendor Part", "Category", "Product", "Portion",
+			"Price", "Cost Center 1", "Cost Center 2", "Cost Center 3", "Available Cost Centers", "Available Categories", "Available Vendors" };
+
+		// A sheet "Products" as the Jet read gives it: the headers as column names, the cells as text,
+		// empty cells as DBNull.
+		private static DataSet Products_Sheet(string[] headers, params string[][] rows)
+		{
+			DataSet sheet = new DataSet();
+			DataTable table = sheet.Tables.Add("Table");
+			foreach (string header in headers)
+				table.Columns.Add(header, typeof(string));
+			foreach (string[] row in rows)
+				table.Rows.Add(row.Select(v => v == null ? (object)DBNull.Value : v).ToArray());
+			return sheet;
+		}
+
+		private static string[] Item(string select, string category, string price, string product_id)
+		{
+			return new[] { select, "4:Acme", product_id, "AC-7", category, "Flour", "50 lb", price, "2:Kitchen", null, null, "2:Kitchen", "3:Dry", "4:Acme" };
+		}
+
+		private Flash_Importer Open_Importer()
+		{
+			Flash_Importer form = new Flash_Importer();
+			form.Current_Broker_ID = Broker;
+			form.Show();
+			return form;
+		}
+
+		private static void Close(Flash_Importer form)
+		{
+			// Closing before the wizard's end warns that nothing was imported.
+			using (new Dialogs(DialogResult.OK))
+				form.Close();
+		}
+
+		private static string[][] Shown(Flash_Importer form)
+		{
+			DataTable messages = (DataTable)Field<DataGrid>(form, "dataGrid2").DataSource;
+			return messages.Rows.Cast<DataRow>().Select(r => new[] { (string)r[0], (string)r[1] }).ToArray();
+		}
+
+		[Fact]
+		public void A_products_sheet_with_its_headers_and_complete_marked_rows_passes_the_checks()
+		{
+			Flash_Importer form = Open_Importer();
+			try
+			{
+				DataSet sheet = Products_Sheet(Headers, Item("X", "3:Dry", "12.50", "F-100"), Item("x", "3:Dry", "4", null),
+					Item(null, null, "not a price", null));
+				Assert.True(form.Validate_DataSet(ref sheet));
+				Assert.True(form.Verify_For_Import(ref sheet));
+				Assert.Equal(new[] { new[] { "Warning", "Spreadsheet Item (2) named: Flour does not have a Product ID." } }, Shown(form));
+			}
+			finally
+			{
+				Close(form);
+			}
+		}
+
+		[Fact]
+		public void A_products_sheet_with_a_wrong_header_or_a_bad_marked_row_is_refused()
+		{
+			Flash_Importer form = Open_Importer();
+			try
+			{
+				string[] headers = (string[])Headers.Clone();
+				headers[3] = "Vendor Part Number";
+				DataSet misnamed = Products_Sheet(headers, Item("X", "3:Dry", "12.50", "F-100"));
+				Assert.False(form.Validate_DataSet(ref misnamed));
+
+				DataSet bad = Products_Sheet(Headers, Item("X", "3:Dry", "12.50", "F-100"), Item("X", null, "twelve", "F-101"));
+				Assert.True(form.Validate_DataSet(ref bad));
+				Assert.False(form.Verify_For_Import(ref bad));
+				Assert.Equal(new[] {
+					new[] { "Error", "Spreadsheet Item (2) named: Flour does not have a category assigned." },
+					new[] { "Error", "Spreadsheet Item (2) price is not formatted correct." } }, Shown(form));
+			}
+			finally
+			{
+				Close(form);
+			}
+		}
+
+		[Fact]
+		public void The_discontinued_items_history_is_the_brokers_own_and_made_once()
+		{
+			Flash_DB_Registration registration = new Flash_DB_Registration();
+			int first = registration.Get_Discontinued_Items_ID(Broker);
+			Assert.Equal(first, registration.Get_Discontinued_Items_ID(Broker));
+			Assert.Equal(Broker, Convert.ToInt32(Db.Scalar("SELECT Broker_ID FROM Customer_Product_History WHERE Customer_Product_History_ID = @p0", first)));
+			Assert.NotEqual(first, registration.Get_Discontinued_Items_ID(Db.Broker("Sheets " + Guid.NewGuid())));
+		}
+
+		[Fact]
+		public void An_imported_product_joins_its_cost_centre_and_a_product_that_was_not_made_joins_none()
+		{
+			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Own')", Broker);
+			int vendor = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Acme')", Broker);
+			int flour = Product(customer, "Flour", "50 lb", vendor, "F-100", "AC-7", 12.5m);
+			int center = Db.Execute("INSERT INTO Flash_Cost_Centers (Broker_ID, Cost_Center_Name) VALUES (@p0, 'Kitchen')", Broker);
+			Flash_DB_Registration registration = new Flash_DB_Registration();
+
+			registration.Bind_CC_CP(center, flour);
+			registration.Bind_CC_CP(center, 0);
+
+			Assert.Equal(new object[] { flour }, Db.Rows("SELECT Customer_Product_ID FROM Flash_CC_To_CP WHERE Flash_Cost_Center_ID = @p0", center)
+				.Rows.Cast<DataRow>().Select(r => r[0]));
+		}
+	}
+}

@@ -12,6 +12,14 @@ namespace Flash
 		public static void Main()
 		{
 			Application.EnableVisualStyles();
+			// An exception that no handler catches is shown, and Flash! goes on, as .NET's default does.
+			// Mono's own default closes every window and leaves the program running without one.
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				FlashBox Error_Box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, e.Exception);
+				Error_Box.ShowDialog();
+				Error_Box.Close();
+			};
 
 			// The splash hides itself once it has shown every step, which ends ShowDialog.
 			Splash Splash_Screen = new Splash();

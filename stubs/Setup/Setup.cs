@@ -16,6 +16,7 @@ namespace Setup
 			string Web_Service = args.Length > 1 ? args[1] : "http://127.0.0.1:8081/Service1.asmx";
 
 			Directory.CreateDirectory(Path.Combine(Install, "Storage"));
+			Directory.CreateDirectory(Path.Combine(Install, "Backups"));
 			foreach (string Template in new string[] { "Customer", "Vendor" })
 				Directory.CreateDirectory(Path.Combine(Path.Combine(Path.Combine(Install, "Resources"), "Templates"), Template));
 

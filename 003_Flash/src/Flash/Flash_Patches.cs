@@ -74,11 +74,11 @@ namespace Flash
 				{
 					Microsoft.Win32.RegistryKey  FlashReg ;
 					FlashReg = Microsoft.Win32.Registry.LocalMachine;
-					FlashReg = FlashReg.OpenSubKey("Software\\PELNOVELSoftware\\Flash\\1.0\\Config",false);
+					FlashReg = FlashReg.OpenSubKey("Software\\BriraLio\\Flash\\1.0\\Config",false);
 					if (FlashReg == null)	
 					{
 						FlashReg = Microsoft.Win32.Registry.LocalMachine;
-						FlashReg = FlashReg.CreateSubKey("Software\\PELNOVELSoftware\\Flash\\1.0\\Config");
+						FlashReg = FlashReg.CreateSubKey("Software\\BriraLio\\Flash\\1.0\\Config");
 					}
 					string tmp = FlashReg.GetValue("MD-99f-0-a","NULL").ToString();
 
@@ -179,11 +179,11 @@ namespace Flash
 			{
 				Microsoft.Win32.RegistryKey  FlashReg ;
 				FlashReg = Microsoft.Win32.Registry.LocalMachine;
-				FlashReg = FlashReg.OpenSubKey("Software\\PELNOVELSoftware\\Flash\\1.0\\Config",false);
+				FlashReg = FlashReg.OpenSubKey("Software\\BriraLio\\Flash\\1.0\\Config",false);
 				if (FlashReg == null)	
 				{
 					FlashReg = Microsoft.Win32.Registry.LocalMachine;
-					FlashReg = FlashReg.CreateSubKey("Software\\PELNOVELSoftware\\Flash\\1.0\\Config");
+					FlashReg = FlashReg.CreateSubKey("Software\\BriraLio\\Flash\\1.0\\Config");
 				}
 				string tmp = FlashReg.GetValue("MD-99f-0-a","NULL").ToString();
 

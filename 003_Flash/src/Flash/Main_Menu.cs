@@ -26,6 +26,31 @@ namespace Flash
 			this.Text = "Flash!";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
+
+			Add_Form_Button("Web Backup", new EventHandler(WebBackup_Click));
+			Add_Form_Button("Web Restore", new EventHandler(WebRestore_Click));
+			Add_Form_Button("Patches", new EventHandler(Flash_Patches_Click));
+		}
+
+		private void WebBackup_Click(object sender, EventArgs e)
+		{
+			WebBackup Backup = new WebBackup();
+			Backup.ShowDialog();
+			Backup.Close();
+		}
+
+		private void WebRestore_Click(object sender, EventArgs e)
+		{
+			WebRestore Restore = new WebRestore();
+			Restore.ShowDialog();
+			Restore.Close();
+		}
+
+		private void Flash_Patches_Click(object sender, EventArgs e)
+		{
+			Flash_Patches Patches = new Flash_Patches();
+			Patches.ShowDialog();
+			Patches.Close();
 		}
 
 		/// <summary>
@@ -38,6 +63,14 @@ namespace Flash
 			Opens.Text = Caption;
 			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
 			Opens.Click += Opener;
+			// Under Mono a form that ends its ShowDialog by hiding itself leaves this window disabled, and
+			// Application.Exit called inside a ShowDialog closes every form but leaves the program running.
+			Opens.Click += delegate
+			{
+				if (this.IsDisposed)
+					Environment.Exit(0);
+				this.Enabled = true;
+			};
 			this.Controls.Add(Opens);
 		}
 	}

@@ -3,16 +3,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using MySqlConnector;
 using Xunit;
 
 namespace Flash.Tests
 {
-	// A restore replaces PPDB, so these tests run alone, after the tests that run side by side.
-	[CollectionDefinition("Restore", DisableParallelization = true)]
-	public class RestoreCollection { }
-
-	[Collection("Restore")]
+	// The restore replaces PPDB while nothing else runs (the tests run one at a time).
 	public class WebBackupTests : IDisposable
 	{
 		private readonly RegistrySnapshot Saved = new RegistrySnapshot("Software\\BriraLio\\Flash\\1.0\\Config");
@@ -73,24 +68,9 @@ namespace Flash.Tests
 				Assert.Equal(3, boxes.Shown.Count);
 			}
 
-			Assert.Equal(new[] { "First " + name, "Second " + name }, Brokers(name));
+			Assert.Equal("First " + name + "|Second " + name, Db.Scalar("SELECT GROUP_CONCAT(Broker_Name ORDER BY Broker_ID SEPARATOR '|') FROM Broker WHERE Broker_Name LIKE @p0", "% " + name));
 			// The procedures came back too, and the SQL Server stand-in serves them.
 			Assert.Contains(new Flash_Utils.Flash_DB_Registration().Get_Brokers().Rows.Cast<DataRow>(), r => r[1].ToString() == "Second " + name);
-		}
-
-		private static string[] Brokers(string name)
-		{
-			DataTable found = new DataTable();
-			using (MySqlConnection conn = new MySqlConnection(Db.Connection))
-			using (MySqlDataAdapter adapter = new MySqlDataAdapter("SELECT Broker_Name FROM Broker WHERE Broker_Name LIKE @p0 ORDER BY Broker_ID", conn))
-			{
-				adapter.SelectCommand.Parameters.AddWithValue("@p0", "% " + name);
-				adapter.Fill(found);
-			}
-			string[] names = new string[found.Rows.Count];
-			for (int i = 0; i < names.Length; i++)
-				names[i] = found.Rows[i][0].ToString();
-			return names;
 		}
 	}
 }

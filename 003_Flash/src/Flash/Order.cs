@@ -146,8 +146,6 @@ namespace Flash
 			this.dataGrid2.TableStyles.Add(DTS);
 			dataGrid2.DataSource = DT.DefaultView;
 			
-			// Expand(-1) expands every row.
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 		}
@@ -184,14 +182,15 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			// Turning off AllowNew removes the grid's blank new-row line, so no empty product rows
 			// can be added.
+			// The grid takes the new table before its style is added: Mono's DataGrid makes a style's
+			// columns from the table the grid is bound to when the style is added.
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			Reload_Holding_Grid();
@@ -254,6 +253,8 @@ namespace Flash
 						STF.Current_Broker_ID = this.Current_Broker_ID;
 						STF.ShowDialog();
 						STF.Close();
+						// SaveOrderTemplate hides itself, which under Mono leaves this form disabled.
+						this.Enabled = true;
 						break;
 					case DialogResult.No:
 						break;
@@ -452,7 +453,6 @@ namespace Flash
 				// all and preview handlers.
 				DS2.Tables[0].Columns[2].ColumnMapping = System.Data.MappingType.Hidden;
 				dataGrid3.DataSource = DS2.Tables[0];
-				dataGrid3.Expand(-1);
 				
 				OrderStep = 1;
 			}
@@ -616,13 +616,11 @@ namespace Flash
 
 					System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 					DTS.MappingName = "Table1";
-					dataGrid2.TableStyles.Clear();
-					this.dataGrid2.TableStyles.Add(DTS);
-
 					DT.DefaultView.AllowNew = false;
 					dataGrid2.DataSource = DT;
+					dataGrid2.TableStyles.Clear();
+					this.dataGrid2.TableStyles.Add(DTS);
 					
-					dataGrid2.Expand(-1);
 					dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 					Reset_Grid_2();
 					if(DT.Rows.Count==0)
@@ -715,12 +713,11 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -765,12 +762,11 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -815,12 +811,11 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -861,12 +856,11 @@ namespace Flash
 
 			System.Windows.Forms.DataGridTableStyle DTS = new System.Windows.Forms.DataGridTableStyle();
 			DTS.MappingName = "Table1";
-			dataGrid2.TableStyles.Clear();
-			this.dataGrid2.TableStyles.Add(DTS);
 			DT.DefaultView.AllowNew = false;
 			dataGrid2.DataSource = DT;
+			dataGrid2.TableStyles.Clear();
+			this.dataGrid2.TableStyles.Add(DTS);
 			
-			dataGrid2.Expand(-1);
 			dataGrid2.TableStyles["Table1"].GridColumnStyles["Product"].Width = MaxWidth;
 			Reset_Grid_2();
 			if(DT.Rows.Count==0)
@@ -1448,7 +1442,6 @@ namespace Flash
 			DS.Tables[0].Columns[9].ColumnMapping = System.Data.MappingType.Hidden;
 			
 			dataGrid1.DataSource = DS.Tables[0];
-			dataGrid1.Expand(-1);
 
 			// Placing an order is enabled only while holding has rows.
 			if(DS.Tables[0].Rows.Count>0)

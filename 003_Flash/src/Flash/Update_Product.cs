@@ -198,6 +198,8 @@ namespace Flash
 			nv.Current_Broker_ID = this.Current_Broker_ID;
 			nv.ShowDialog();
 			nv.Close();
+			// New_Vendor hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 
 			// Reloading lets the new vendor appear, and it moves the selection back to the first
 			// vendor.
@@ -354,8 +356,8 @@ namespace Flash
 				}
 
 				// The new id comes from ret, the structure filled in by the create call above.
-				DbHelper.Remap_Cost_Center_Association(this.Current_Product_ID, ret.Customer_Product_ID);
-				DbHelper.Remap_Item_Templates(this.Current_Product_ID, ret.Customer_Product_ID);
+				DbHelper.Remap_Cost_Center_Association(ret.Customer_Product_ID, this.Current_Product_ID);
+				DbHelper.Remap_Item_Templates(ret.Customer_Product_ID, this.Current_Product_ID);
 
 				FlashBox nfb = new FlashBox("Your change has been made.", "Flash!", FlashBox.BOX_TYPE_INTERFACE.OK_INTERFACE, FlashBox.BOX_TYPE_IMAGE.GENERAL_SUCCESS_IMAGE);
 				nfb.ShowDialog();
@@ -371,6 +373,8 @@ namespace Flash
 			na.Current_Broker_ID = this.Current_Broker_ID;
 			na.ShowDialog();
 			na.Close();
+			// New_Archive hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 
 			// Reloading lets the new history be chosen, and it moves the selection back to the
 			// first entry.

@@ -32,6 +32,23 @@ namespace Setup
 				Config.SetValue("Install_Path", Install);
 				Config.SetValue("Web_Reource_Locator", Web_Service);
 			}
+			// The example report plug-in (examples/PO_Report), which comes with the installer: copied
+			// into the Reports folder and registered under the key of the purchase-order report.
+			string Reports = Path.Combine(Install, "Reports");
+			Directory.CreateDirectory(Reports);
+			foreach (string Part in new string[] { "PO_Report.dll", "PO_Report.rpt" })
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Part), Path.Combine(Reports, Part), true);
+			using (RegistryKey Report = Registry.LocalMachine.CreateSubKey("Software\\BriraLio\\Flash\\1.0\\Reports\\6D6828C8-0133-415A-B9FB-DFC34D351393"))
+			{
+				Report.SetValue("Title", "Purchase Order");
+				Report.SetValue("Version", "1.0");
+				Report.SetValue("License", "PO-REPORT-EXAMPLE-1");
+				Report.SetValue("Install Base", Path.Combine(Reports, "PO_Report.rpt"));
+				Report.SetValue("Author", "Flash! report example");
+				Report.SetValue("Assembly_Path", Path.Combine(Reports, "PO_Report.dll"));
+				Report.SetValue("Param_Count", "1");
+				Report.SetValue("Show_In_Menu", "Yes");
+			}
 			// Activation records the key's codes here; the key itself is the installer's.
 			Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\SecureTimeCheck").Close();
 

@@ -26,6 +26,16 @@ namespace Flash
 			this.Text = "Flash!";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
+
+			Add_Form_Button("Reports", new EventHandler(Reports_Click));
+		}
+
+		private void Reports_Click(object sender, EventArgs e)
+		{
+			Reports_Menu Reports = new Reports_Menu();
+			Reports.CurrentBrokerID = Current_Broker_ID;
+			Reports.ShowDialog();
+			Reports.Close();
 		}
 
 		/// <summary>

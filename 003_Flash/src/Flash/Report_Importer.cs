@@ -13,13 +13,9 @@ using System.Data;
 using System.Reflection;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using SQLDMO;
 using Microsoft.Win32;
-using System.ServiceProcess;
 using FlashReportSubSystem;
 using CrystalDecisions.CrystalReports.Engine;
-using System.Web;
-using System.Web.Services;
 
 namespace Flash
 {

@@ -12,7 +12,6 @@ using System.Data.Odbc;
 using System.Data.SqlTypes;
 using PPDB_DAL;
 using Microsoft.Win32;
-using System.ServiceProcess;
 using FlashReportSubSystem;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;

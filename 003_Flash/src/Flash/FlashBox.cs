@@ -31,6 +31,7 @@ namespace Flash
 		public enum Buttons { OKOnly = 1 }
 		public enum Icons { Information = 4 }
 
+		private int Grow = 0;
 		private static readonly Icon[] Images = { null, SystemIcons.Application, SystemIcons.Error, SystemIcons.Warning, SystemIcons.Information, SystemIcons.Question };
 
 		public FlashBox(string Message, string Title) : this(Message, Title, 1, 4, null) { }
@@ -59,8 +60,11 @@ namespace Flash
 			if (Icon_In > 0 && Icon_In < Images.Length)
 				Picture.Image = Images[Icon_In].ToBitmap();
 			Label Text_Label = new Label();
-			Text_Label.SetBounds(60, 20, 345, 75);
 			Text_Label.Text = Message;
+			// A message longer than the box makes it taller.
+			Grow = Math.Max(0, TextRenderer.MeasureText(Message, Text_Label.Font, new Size(345, 0), TextFormatFlags.WordBreak).Height - 75);
+			Text_Label.SetBounds(60, 20, 345, 75 + Grow);
+			this.ClientSize = new Size(420, 150 + Grow);
 			this.Controls.Add(Picture);
 			this.Controls.Add(Text_Label);
 
@@ -78,7 +82,7 @@ namespace Flash
 				Details_Text.Multiline = true;
 				Details_Text.ReadOnly = true;
 				Details_Text.ScrollBars = ScrollBars.Vertical;
-				Details_Text.SetBounds(15, 150, 390, 140);
+				Details_Text.SetBounds(15, 150 + Grow, 390, 140);
 				Details_Text.Text = Ex.ToString();
 				this.Controls.Add(Details_Text);
 				Button Details = Add_Button("Details", DialogResult.None, 15);
@@ -91,7 +95,7 @@ namespace Flash
 			Button b = new Button();
 			b.Text = Caption;
 			b.DialogResult = Result;
-			b.SetBounds(Left, 110, 80, 28);
+			b.SetBounds(Left, 110 + Grow, 80, 28);
 			this.Controls.Add(b);
 			return b;
 		}
@@ -99,7 +103,7 @@ namespace Flash
 		private void Details_Click(object sender, EventArgs e)
 		{
 			// Opens the form downwards to show the exception, or closes it again.
-			this.ClientSize = new Size(420, this.ClientSize.Height == 150 ? 305 : 150);
+			this.ClientSize = new Size(420, this.ClientSize.Height == 150 + Grow ? 305 + Grow : 150 + Grow);
 		}
 	}
 }

@@ -15,10 +15,11 @@ namespace CrystalDecisions.Windows.Forms
 		{
 			Page.Multiline = true;
 			Page.ReadOnly = true;
+			Page.BackColor = Color.White;
 			Page.WordWrap = false;
 			Page.ScrollBars = ScrollBars.Both;
 			Page.Dock = DockStyle.Fill;
-			Page.Font = new Font(FontFamily.GenericMonospace, 10);
+			this.Font = new Font(FontFamily.GenericMonospace, 10);
 			this.Controls.Add(Page);
 		}
 
@@ -30,12 +31,13 @@ namespace CrystalDecisions.Windows.Forms
 				Source = value;
 				ReportDocument Report = value as ReportDocument;
 				Page.Text = Report == null ? "" : Report.Render().Replace(System.Environment.NewLine, "\r\n");
+				Page.Select(0, 0);
 			}
 		}
 
 		public void Zoom(int ZoomLevel)
 		{
-			Page.Font = new Font(FontFamily.GenericMonospace, 10f * ZoomLevel / 100);
+			this.Font = new Font(FontFamily.GenericMonospace, 10f * ZoomLevel / 100);
 		}
 
 		/// <summary>

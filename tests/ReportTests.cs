@@ -136,7 +136,6 @@ namespace Flash.Tests
 			using (Report_Importer importer = new Report_Importer())
 			{
 				importer.Show();
-				Field<OpenFileDialog>(importer, "openFileDialog1").FileName = package;
 				Field<TextBox>(importer, "textBox1").Text = package;
 				Field<Button>(importer, "button2").PerformClick();
 

@@ -57,6 +57,9 @@ namespace Flash
 			Opens.Text = Caption;
 			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
 			Opens.Click += Opener;
+			// Mono's ShowDialog disables the other windows and enables them again only when the dialog
+			// closes itself; the forms hide themselves instead, which leaves this window disabled.
+			Opens.Click += delegate { this.Enabled = true; };
 			this.Controls.Add(Opens);
 		}
 	}

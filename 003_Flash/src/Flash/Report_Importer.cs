@@ -122,7 +122,7 @@ namespace Flash
 
             if (R == DialogResult.Yes)
             {
-                string strCurrentDir = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
+                string strCurrentDir = System.IO.Path.GetDirectoryName(textBox1.Text);
                 strCurrentDir += dsTemp.Tables[0].Rows[0].ItemArray.GetValue(3).ToString();
 
                 if (File.Exists(strCurrentDir))

@@ -548,6 +548,8 @@ namespace Flash
 			Report_Importer R = new Report_Importer();
 			R.ShowDialog();
 			R.Close();
+			// Under Mono a dialog that hides itself leaves this window disabled.
+			this.Enabled = true;
 			this.LoadCombo();
 		}
 

@@ -39,6 +39,22 @@ namespace Flash.Tests
 			}
 		}
 
+		// Runs one query with its values as @p0, @p1, ... and answers its rows.
+		public static System.Data.DataTable Rows(string sql, params object[] values)
+		{
+			using (MySqlConnection conn = new MySqlConnection(Connection))
+			using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+			{
+				for (int i = 0; i < values.Length; i++)
+					cmd.Parameters.AddWithValue("@p" + i, values[i]);
+				conn.Open();
+				System.Data.DataTable rows = new System.Data.DataTable();
+				using (MySqlDataReader reader = cmd.ExecuteReader())
+					rows.Load(reader);
+				return rows;
+			}
+		}
+
 		public static int Broker(string name)
 		{
 			return Execute("INSERT INTO Broker (Broker_Name) VALUES (@p0)", name);

@@ -27,8 +27,19 @@ namespace Flash
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.ClientSize = new Size(420, 300);
 
+			Add_Form_Button("Order", new EventHandler(Order_Click));
 			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
 			Add_Form_Button("Reports", new EventHandler(Reports_Click));
+		}
+
+		private void Order_Click(object sender, EventArgs e)
+		{
+			Order Order_Form = new Order();
+			Order_Form.Current_Broker_ID = Current_Broker_ID;
+			Order_Form.Current_User_ID = Current_User_ID;
+			Order_Form.Current_Customer_ID = Current_Customer_ID;
+			Order_Form.ShowDialog();
+			Order_Form.Close();
 		}
 
 		private void Sales_Click(object sender, EventArgs e)
@@ -57,8 +68,8 @@ namespace Flash
 			Opens.Text = Caption;
 			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
 			Opens.Click += Opener;
-			// Mono's ShowDialog disables the other windows and enables them again only when the dialog
-			// closes itself; the forms hide themselves instead, which leaves this window disabled.
+			// The forms end their dialogs by hiding themselves, which under Mono leaves the window
+			// that showed them disabled.
 			Opens.Click += delegate { this.Enabled = true; };
 			this.Controls.Add(Opens);
 		}

@@ -548,7 +548,7 @@ namespace Flash
 			Report_Importer R = new Report_Importer();
 			R.ShowDialog();
 			R.Close();
-			// Under Mono a dialog that hides itself leaves this window disabled.
+			// Report_Importer hides itself, which under Mono leaves this form disabled.
 			this.Enabled = true;
 			this.LoadCombo();
 		}

@@ -15,7 +15,7 @@ namespace Flash.Tests
 	{
 		// A broker ready to order, as its setup leaves it: its own customer with addresses and a tax
 		// centre, statuses, an order number sequence, the null user, and products of two vendors.
-		private class Shop
+		internal class Shop
 		{
 			public int Broker, User, Customer, Bill_To, Ship_To, New_Status, Receiving, Item_Received;
 			public int Vendor_1, Vendor_2, Product_A, Product_B, Cost_Center;

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -20,16 +22,19 @@ namespace Flash.Tests
 		public ReportTests()
 		{
 			using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(Key))
-			{
-				rk.SetValue("Title", Title);
-				rk.SetValue("Version", "1.0");
-				rk.SetValue("License", PO_Report.Purchase_Order_Report.License);
-				rk.SetValue("Install Base", Path.Combine(Here, "PO_Report.rpt"));
-				rk.SetValue("Author", "Tests");
-				rk.SetValue("Assembly_Path", Path.Combine(Here, "PO_Report.dll"));
-				rk.SetValue("Param_Count", "1");
-				rk.SetValue("Show_In_Menu", "Yes");
-			}
+				Register(rk.SetValue, Title);
+		}
+
+		private static void Register(Action<string, object> value, string title)
+		{
+			value("Title", title);
+			value("Version", "1.0");
+			value("License", PO_Report.Purchase_Order_Report.License);
+			value("Install Base", Path.Combine(Here, "PO_Report.rpt"));
+			value("Author", "Tests");
+			value("Assembly_Path", Path.Combine(Here, "PO_Report.dll"));
+			value("Param_Count", "1");
+			value("Show_In_Menu", "Yes");
 		}
 
 		public void Dispose()
@@ -92,6 +97,63 @@ namespace Flash.Tests
 
 				Field<Button>(menu, "button1").PerformClick();
 				Assert.Contains(shown.Replace("\r\n", Environment.NewLine), File.ReadAllText(printer));
+			}
+		}
+
+		// What the printer has been given so far.
+		private static string Printed()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "Printer");
+			return Directory.Exists(folder) ? string.Concat(Directory.GetFiles(folder).Select(File.ReadAllText)) : "";
+		}
+
+		[Fact]
+		public void Order_previews_the_clicked_purchase_order_and_prints_each_one()
+		{
+			OrderTests.Shop shop = new OrderTests.Shop();
+			Flash_Utils.Flash_DB_Registration registration = new Flash_Utils.Flash_DB_Registration();
+			registration.Add_To_Holding(shop.Broker, shop.Product_A, 3);
+			registration.Add_To_Holding(shop.Broker, shop.Product_B, 4);
+			RegistrySnapshot saved = new RegistrySnapshot("Software\\BriraLio\\Flash\\1.0\\Reports\\6D6828C8-0133-415A-B9FB-DFC34D351393");
+			Register(saved.Write, "Purchase Order");
+			// Print and Print all ask for the printer first; this answers that dialog.
+			Timer printer = new Timer();
+			printer.Interval = 50;
+			printer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.Visible && f.GetType().Assembly == typeof(Form).Assembly)
+						f.DialogResult = DialogResult.OK;
+			};
+			printer.Start();
+			try
+			{
+				using (Dialogs boxes = new Dialogs(DialogResult.No))
+				using (Order form = shop.Open_Order())
+				{
+					Field<Button>(form, "button2").PerformClick();
+					DataGrid pos = Field<DataGrid>(form, "dataGrid3");
+					Rectangle second = pos.GetCellBounds(1, 0);
+					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, second.X + 2, second.Y + 2, 0);
+					foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+						typeof(DataGrid).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pos, new object[] { click });
+					string shown = Field<CrystalReportViewer>(form, "crystalReportViewer1").Controls[0].Text;
+					Assert.Contains("42-2", shown);
+					Assert.Contains("Dairy", shown);
+					Assert.DoesNotContain("42-1", shown);
+
+					string before = Printed();
+					Field<Button>(form, "button5").PerformClick();
+					string printed = Printed().Substring(before.Length);
+					Assert.Equal(2, printed.Count(c => c == '\f'));
+					Assert.Matches("(?s)42-1.*Farm.*Apples.*\f.*42-2.*Dairy.*Butter", printed);
+					Assert.Single(boxes.Shown);
+				}
+			}
+			finally
+			{
+				printer.Dispose();
+				saved.Restore();
 			}
 		}
 

@@ -30,6 +30,7 @@ namespace Flash
 			Add_Form_Button("Order", new EventHandler(Order_Click));
 			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
 			Add_Form_Button("Update Product", new EventHandler(Update_Product_Click));
+			Add_Form_Button("Reports", new EventHandler(Reports_Click));
 			Add_Form_Button("Web Backup", new EventHandler(WebBackup_Click));
 			Add_Form_Button("Web Restore", new EventHandler(WebRestore_Click));
 			Add_Form_Button("Patches", new EventHandler(Flash_Patches_Click));
@@ -51,6 +52,14 @@ namespace Flash
 			Daily_Sales.Current_Broker_ID = Current_Broker_ID;
 			Daily_Sales.ShowDialog();
 			Daily_Sales.Close();
+		}
+
+		private void Reports_Click(object sender, EventArgs e)
+		{
+			Reports_Menu Reports = new Reports_Menu();
+			Reports.CurrentBrokerID = Current_Broker_ID;
+			Reports.ShowDialog();
+			Reports.Close();
 		}
 
 		/// <summary>

@@ -25,19 +25,6 @@ namespace Flash.Tests
 			return table.Rows.Cast<DataRow>().Select(r => r[column]).ToArray();
 		}
 
-		private static void Without(string table, Action action)
-		{
-			Db.Execute("RENAME TABLE " + table + " TO " + table + "_Away");
-			try
-			{
-				action();
-			}
-			finally
-			{
-				Db.Execute("RENAME TABLE " + table + "_Away TO " + table);
-			}
-		}
-
 		[Fact]
 		public void Reference_lists_are_written_for_the_broker()
 		{
@@ -212,12 +199,12 @@ namespace Flash.Tests
 			int broker = Db.Broker("Failing " + Guid.NewGuid());
 
 			// The tax centre's helper swallows the database's error: only the procedure's -1 tells of it.
-			Without("Tax_Centers", () =>
+			MakerRecords.Without("Tax_Centers", () =>
 			{
 				var e = Assert.Throws<PPDB_DAL_Insert_Tax_Centers_Exception>(() => Maker.Construct_Tax_Center(broker, "County", "", "7.5"));
 				Assert.Contains("Unable to insert", e.Message);
 			});
-			Without("Broker_Remittance_Address", () =>
+			MakerRecords.Without("Broker_Remittance_Address", () =>
 				Assert.Throws<PPDB_DAL_Insert_Broker_Remittance_Address_Exception>(() =>
 					Maker.Construct_Broker_Remittance_Address(broker, 1, "Main Street", "", "", "", 0, 0, "", "", "")));
 		}

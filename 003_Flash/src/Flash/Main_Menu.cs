@@ -30,6 +30,10 @@ namespace Flash
 			Add_Form_Button("Order", new EventHandler(Order_Click));
 			Add_Form_Button("Daily Sales", new EventHandler(Sales_Click));
 			Add_Form_Button("Update Product", new EventHandler(Update_Product_Click));
+			Add_Form_Button("Reports", new EventHandler(Reports_Click));
+			Add_Form_Button("Web Backup", new EventHandler(WebBackup_Click));
+			Add_Form_Button("Web Restore", new EventHandler(WebRestore_Click));
+			Add_Form_Button("Patches", new EventHandler(Flash_Patches_Click));
 			Add_Form_Button("Import Products", new EventHandler(Flash_Importer_Click));
 			Add_Form_Button("Mass Update", new EventHandler(MassUpdate_Click));
 		}
@@ -50,6 +54,14 @@ namespace Flash
 			Daily_Sales.Current_Broker_ID = Current_Broker_ID;
 			Daily_Sales.ShowDialog();
 			Daily_Sales.Close();
+		}
+
+		private void Reports_Click(object sender, EventArgs e)
+		{
+			Reports_Menu Reports = new Reports_Menu();
+			Reports.CurrentBrokerID = Current_Broker_ID;
+			Reports.ShowDialog();
+			Reports.Close();
 		}
 
 		/// <summary>
@@ -88,6 +100,27 @@ namespace Flash
 			Update.Close();
 		}
 
+		private void WebBackup_Click(object sender, EventArgs e)
+		{
+			WebBackup Backup = new WebBackup();
+			Backup.ShowDialog();
+			Backup.Close();
+		}
+
+		private void WebRestore_Click(object sender, EventArgs e)
+		{
+			WebRestore Restore = new WebRestore();
+			Restore.ShowDialog();
+			Restore.Close();
+		}
+
+		private void Flash_Patches_Click(object sender, EventArgs e)
+		{
+			Flash_Patches Patches = new Flash_Patches();
+			Patches.ShowDialog();
+			Patches.Close();
+		}
+
 		private void Flash_Importer_Click(object sender, EventArgs e)
 		{
 			Flash_Importer Importer = new Flash_Importer();
@@ -116,8 +149,14 @@ namespace Flash
 			Opens.SetBounds(20 + (Index % 2) * 195, 20 + (Index / 2) * 40, 185, 30);
 			Opens.Click += Opener;
 			// The forms end their dialogs by hiding themselves, which under Mono leaves the window
-			// that showed them disabled.
-			Opens.Click += delegate { this.Enabled = true; };
+			// that showed them disabled; and Application.Exit called inside a dialog (WebRestore's
+			// Finish) closes every form there but leaves the program running.
+			Opens.Click += delegate
+			{
+				if (this.IsDisposed)
+					Environment.Exit(0);
+				this.Enabled = true;
+			};
 			this.Controls.Add(Opens);
 		}
 	}

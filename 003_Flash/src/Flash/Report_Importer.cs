@@ -13,13 +13,9 @@ using System.Data;
 using System.Reflection;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using SQLDMO;
 using Microsoft.Win32;
-using System.ServiceProcess;
 using FlashReportSubSystem;
 using CrystalDecisions.CrystalReports.Engine;
-using System.Web;
-using System.Web.Services;
 
 namespace Flash
 {
@@ -126,7 +122,7 @@ namespace Flash
 
             if (R == DialogResult.Yes)
             {
-                string strCurrentDir = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
+                string strCurrentDir = System.IO.Path.GetDirectoryName(textBox1.Text);
                 strCurrentDir += dsTemp.Tables[0].Rows[0].ItemArray.GetValue(3).ToString();
 
                 if (File.Exists(strCurrentDir))

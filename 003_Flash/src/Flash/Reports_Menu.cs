@@ -12,7 +12,6 @@ using System.Data.Odbc;
 using System.Data.SqlTypes;
 using PPDB_DAL;
 using Microsoft.Win32;
-using System.ServiceProcess;
 using FlashReportSubSystem;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
@@ -549,6 +548,8 @@ namespace Flash
 			Report_Importer R = new Report_Importer();
 			R.ShowDialog();
 			R.Close();
+			// Report_Importer hides itself, which under Mono leaves this form disabled.
+			this.Enabled = true;
 			this.LoadCombo();
 		}
 

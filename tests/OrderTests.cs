@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Flash_Utils;
 using PPDB_DAL.Exceptions.Debug.Assertion;
@@ -66,11 +65,6 @@ namespace Flash.Tests
 			}
 		}
 
-		private static T Field<T>(Form form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		[Fact]
 		public void Placing_the_holding_makes_the_order_its_items_and_a_PO_per_vendor()
 		{
@@ -83,11 +77,11 @@ namespace Flash.Tests
 			using (Order form = shop.Open_Order())
 			using (Dialogs boxes = new Dialogs(DialogResult.No))
 			{
-				Assert.Equal(String.Format("{0:C}", 23.5m), Field<TextBox>(form, "textBox2").Text);
-				Assert.Equal(String.Format("{0:C}", 2.35m), Field<TextBox>(form, "textBox3").Text);
-				Field<Button>(form, "button2").PerformClick();
+				Assert.Equal(String.Format("{0:C}", 23.5m), FormFields.Get<TextBox>(form, "textBox2").Text);
+				Assert.Equal(String.Format("{0:C}", 2.35m), FormFields.Get<TextBox>(form, "textBox3").Text);
+				FormFields.Get<Button>(form, "button2").PerformClick();
 
-				Assert.Equal(2, ((DataTable)Field<DataGrid>(form, "dataGrid3").DataSource).Rows.Count);
+				Assert.Equal(2, ((DataTable)FormFields.Get<DataGrid>(form, "dataGrid3").DataSource).Rows.Count);
 				Assert.Single(boxes.Shown);
 			}
 
@@ -123,18 +117,18 @@ namespace Flash.Tests
 			{
 				save.Current_Broker_ID = shop.Broker;
 				save.Show();
-				Field<TextBox>(save, "textBox1").Text = name;
-				Field<Button>(save, "button1").PerformClick();
+				FormFields.Get<TextBox>(save, "textBox1").Text = name;
+				FormFields.Get<Button>(save, "button1").PerformClick();
 			}
 
 			using (Order form = shop.Open_Order())
 			{
-				Field<ComboBox>(form, "comboBox1").SelectedItem = "By Order Template";
-				ComboBox templates = Field<ComboBox>(form, "comboBox4");
+				FormFields.Get<ComboBox>(form, "comboBox1").SelectedItem = "By Order Template";
+				ComboBox templates = FormFields.Get<ComboBox>(form, "comboBox4");
 				templates.SelectedIndex = 1;
 				Assert.Equal(name, templates.Text);
 
-				DataGrid grid = Field<DataGrid>(form, "dataGrid2");
+				DataGrid grid = FormFields.Get<DataGrid>(form, "dataGrid2");
 				Assert.NotNull(grid.TableStyles["Table1"].GridColumnStyles["Template_Qty"]);
 				DataTable items = (DataTable)grid.DataSource;
 				Assert.Equal(new[] { shop.Product_A, shop.Product_B }, items.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[11])));

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Flash_Utils;
 using Xunit;
@@ -31,11 +30,6 @@ namespace Flash.Tests
 		{
 			Saved.Restore();
 			Directory.Delete(Root, true);
-		}
-
-		private static T Field<T>(Form form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
 		private static int Int(string sql, params object[] values)
@@ -85,16 +79,16 @@ namespace Flash.Tests
 			try
 			{
 				Assert.Equal(new[] { "F-100", "AC-7", "Flour", "50 lb" },
-					new[] { "textBox30", "textBox43", "textBox32", "textBox31" }.Select(t => Field<TextBox>(form, t).Text));
-				Assert.Equal(12.5m, Convert.ToDecimal(Field<TextBox>(form, "textBox29").Text));
-				Assert.Equal(acme, Convert.ToInt32(Field<ComboBox>(form, "comboBox7").SelectedValue));
+					new[] { "textBox30", "textBox43", "textBox32", "textBox31" }.Select(t => FormFields.Get<TextBox>(form, t).Text));
+				Assert.Equal(12.5m, Convert.ToDecimal(FormFields.Get<TextBox>(form, "textBox29").Text));
+				Assert.Equal(acme, Convert.ToInt32(FormFields.Get<ComboBox>(form, "comboBox7").SelectedValue));
 
-				Field<TextBox>(form, "textBox29").Text = "13.25";
-				Field<ComboBox>(form, "comboBox7").SelectedValue = baker;
-				Field<ComboBox>(form, "comboBox1").SelectedValue = ids[1];
+				FormFields.Get<TextBox>(form, "textBox29").Text = "13.25";
+				FormFields.Get<ComboBox>(form, "comboBox7").SelectedValue = baker;
+				FormFields.Get<ComboBox>(form, "comboBox1").SelectedValue = ids[1];
 				using (Dialogs boxes = new Dialogs(DialogResult.OK))
 				{
-					Field<Button>(form, "button1").PerformClick();
+					FormFields.Get<Button>(form, "button1").PerformClick();
 					Assert.Equal(new[] { "Your change has been made." }, boxes.Shown);
 				}
 				Assert.False(form.Visible);
@@ -119,10 +113,10 @@ namespace Flash.Tests
 			Update_Product form = Open_Update(ids[4], ids[0]);
 			try
 			{
-				Field<TextBox>(form, "textBox29").Text = "twelve";
+				FormFields.Get<TextBox>(form, "textBox29").Text = "twelve";
 				using (Dialogs boxes = new Dialogs(DialogResult.OK))
 				{
-					Field<Button>(form, "button1").PerformClick();
+					FormFields.Get<Button>(form, "button1").PerformClick();
 					Assert.Equal(new[] { "Price is not a number.\r\n" }, boxes.Shown);
 				}
 				Assert.True(form.Visible);
@@ -158,14 +152,14 @@ namespace Flash.Tests
 			form.Show();
 			try
 			{
-				Field<TextBox>(form, "textBox15").Text = name;
+				FormFields.Get<TextBox>(form, "textBox15").Text = name;
 				using (Dialogs boxes = new Dialogs(DialogResult.Yes))
 				{
-					Field<Button>(form, "button13").PerformClick();
+					FormFields.Get<Button>(form, "button13").PerformClick();
 					Assert.Equal(new[] { "Your Vendor was saved successfully, Would you like to create another?" }, boxes.Shown);
 				}
-				Assert.Equal("", Field<TextBox>(form, "textBox15").Text);
-				Assert.Contains(name, Field<ListBox>(form, "listBox3").Items.Cast<DataRowView>().Select(r => r[1]));
+				Assert.Equal("", FormFields.Get<TextBox>(form, "textBox15").Text);
+				Assert.Contains(name, FormFields.Get<ListBox>(form, "listBox3").Items.Cast<DataRowView>().Select(r => r[1]));
 			}
 			finally
 			{
@@ -193,7 +187,7 @@ namespace Flash.Tests
 			{
 				using (Dialogs boxes = new Dialogs(DialogResult.OK))
 				{
-					Field<Button>(form, "button13").PerformClick();
+					FormFields.Get<Button>(form, "button13").PerformClick();
 					Assert.Equal(new[] { "Vendor Name is Blank.\r\n" }, boxes.Shown);
 				}
 				Assert.True(form.Visible);
@@ -219,16 +213,16 @@ namespace Flash.Tests
 					if (f is New_Archive && f.Visible)
 					{
 						fill.Stop();
-						Field<TextBox>(f, "textBox32").Text = title;
-						Field<Button>(f, "button1").PerformClick();
+						FormFields.Get<TextBox>(f, "textBox32").Text = title;
+						FormFields.Get<Button>(f, "button1").PerformClick();
 					}
 			};
 			try
 			{
 				fill.Start();
-				Field<Button>(form, "button3").PerformClick();
+				FormFields.Get<Button>(form, "button3").PerformClick();
 				Assert.Equal(new object[] { "Spring", title },
-					Field<ComboBox>(form, "comboBox1").Items.Cast<DataRowView>().Select(r => r[1]).ToArray());
+					FormFields.Get<ComboBox>(form, "comboBox1").Items.Cast<DataRowView>().Select(r => r[1]).ToArray());
 				Assert.True(form.Enabled);
 			}
 			finally
@@ -248,7 +242,7 @@ namespace Flash.Tests
 			{
 				using (Dialogs boxes = new Dialogs(DialogResult.OK))
 				{
-					Field<Button>(form, "button1").PerformClick();
+					FormFields.Get<Button>(form, "button1").PerformClick();
 					Assert.Equal(new[] { "You must provide a name for this archive." }, boxes.Shown);
 				}
 				Assert.True(form.Visible);

@@ -42,11 +42,6 @@ namespace Flash.Tests
 			Registry.LocalMachine.DeleteSubKeyTree(Key);
 		}
 
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		// A broker with one purchase order of one vendor for its own customer, with one line.
 		public static int Broker_With_PO(string name, string po)
 		{
@@ -71,9 +66,9 @@ namespace Flash.Tests
 			Reports_Menu menu = new Reports_Menu();
 			menu.CurrentBrokerID = broker;
 			menu.Show();
-			ComboBox reports = Field<ComboBox>(menu, "comboBox1");
+			ComboBox reports = FormFields.Get<ComboBox>(menu, "comboBox1");
 			reports.SelectedIndex = reports.FindStringExact(Title);
-			Field<Button>(menu, "button3").PerformClick();
+			FormFields.Get<Button>(menu, "button3").PerformClick();
 			return menu;
 		}
 
@@ -89,13 +84,13 @@ namespace Flash.Tests
 			using (Reports_Menu menu = Run(broker))
 			{
 				Assert.Empty(boxes.Shown);
-				CrystalReportViewer viewer = Field<CrystalReportViewer>(menu, "crystalReportViewer1");
+				CrystalReportViewer viewer = FormFields.Get<CrystalReportViewer>(menu, "crystalReportViewer1");
 				Assert.IsType<ReportDocument>(viewer.ReportSource);
 				string shown = viewer.Controls[0].Text;
 				foreach (string part in new[] { "Purchase Order", "Broker: " + name, po, "Fresh Farms", "12 Dock Road, Leeds", "Butter, 250 g", "FF-7", "5.0000" })
 					Assert.Contains(part, shown);
 
-				Field<Button>(menu, "button1").PerformClick();
+				FormFields.Get<Button>(menu, "button1").PerformClick();
 				Assert.Contains(shown.Replace("\r\n", Environment.NewLine), File.ReadAllText(printer));
 			}
 		}
@@ -131,19 +126,19 @@ namespace Flash.Tests
 				using (Dialogs boxes = new Dialogs(DialogResult.No))
 				using (Order form = shop.Open_Order())
 				{
-					Field<Button>(form, "button2").PerformClick();
-					DataGrid pos = Field<DataGrid>(form, "dataGrid3");
+					FormFields.Get<Button>(form, "button2").PerformClick();
+					DataGrid pos = FormFields.Get<DataGrid>(form, "dataGrid3");
 					Rectangle second = pos.GetCellBounds(1, 0);
 					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, second.X + 2, second.Y + 2, 0);
 					foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
 						typeof(DataGrid).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pos, new object[] { click });
-					string shown = Field<CrystalReportViewer>(form, "crystalReportViewer1").Controls[0].Text;
+					string shown = FormFields.Get<CrystalReportViewer>(form, "crystalReportViewer1").Controls[0].Text;
 					Assert.Contains("42-2", shown);
 					Assert.Contains("Dairy", shown);
 					Assert.DoesNotContain("42-1", shown);
 
 					string before = Printed();
-					Field<Button>(form, "button5").PerformClick();
+					FormFields.Get<Button>(form, "button5").PerformClick();
 					string printed = Printed().Substring(before.Length);
 					Assert.Equal(2, printed.Count(c => c == '\f'));
 					Assert.Matches("(?s)42-1.*Farm.*Apples.*\f.*42-2.*Dairy.*Butter", printed);
@@ -176,7 +171,7 @@ namespace Flash.Tests
 			using (Reports_Menu menu = Run(broker))
 			{
 				Assert.Contains(message, Assert.Single(boxes.Shown));
-				Assert.Null(Field<CrystalReportViewer>(menu, "crystalReportViewer1").ReportSource);
+				Assert.Null(FormFields.Get<CrystalReportViewer>(menu, "crystalReportViewer1").ReportSource);
 			}
 		}
 
@@ -198,8 +193,8 @@ namespace Flash.Tests
 			using (Report_Importer importer = new Report_Importer())
 			{
 				importer.Show();
-				Field<TextBox>(importer, "textBox1").Text = package;
-				Field<Button>(importer, "button2").PerformClick();
+				FormFields.Get<TextBox>(importer, "textBox1").Text = package;
+				FormFields.Get<Button>(importer, "button2").PerformClick();
 
 				string shown = Assert.Single(boxes.Shown);
 				foreach (string part in new[] { "Weekly Sales", "Sales by week", "Report House", "555-0100", "info@example.com" })

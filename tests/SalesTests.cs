@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,11 +10,6 @@ namespace Flash.Tests
 	public class SalesTests
 	{
 		private static readonly Random Days = new Random();
-
-		private static T Field<T>(Sales form, string name)
-		{
-			return (T)typeof(Sales).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
 
 		// A day no other test has used, so that the date-wide activity count starts at nothing.
 		private static DateTime Unused_Day()
@@ -40,8 +34,8 @@ namespace Flash.Tests
 
 		private static DataTable Pick(Sales form, DateTime day)
 		{
-			Field<MonthCalendar>(form, "monthCalendar1").SetDate(day);
-			return (DataTable)Field<DataGrid>(form, "dataGrid3").DataSource;
+			FormFields.Get<MonthCalendar>(form, "monthCalendar1").SetDate(day);
+			return (DataTable)FormFields.Get<DataGrid>(form, "dataGrid3").DataSource;
 		}
 
 		[Fact]
@@ -56,7 +50,7 @@ namespace Flash.Tests
 				Assert.Equal(new object[] { "Bar", "Kitchen" }, new[] { rows.Rows[0][1], rows.Rows[1][1] });
 				rows.Rows[0][2] = 125.5m;
 				rows.Rows[1][2] = 80m;
-				Field<Button>(form, "button1").PerformClick();
+				FormFields.Get<Button>(form, "button1").PerformClick();
 
 				Pick(form, day.AddDays(1));
 				rows = Pick(form, day);

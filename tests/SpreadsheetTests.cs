@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Flash_Utils;
 using NPOI.HSSF.UserModel;
@@ -15,11 +14,6 @@ namespace Flash.Tests
 	public class SpreadsheetTests
 	{
 		private readonly int Broker = Db.Broker("Sheets " + Guid.NewGuid());
-
-		private static T Field<T>(Form form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
 
 		private int Product(int customer, string name, string size, int vendor, string number, string part, decimal price)
 		{
@@ -54,14 +48,14 @@ namespace Flash.Tests
 			form.Show();
 			try
 			{
-				Button next = Field<Button>(form, "button1");
+				Button next = FormFields.Get<Button>(form, "button1");
 				next.PerformClick();
-				Field<ComboBox>(form, "comboBox12").SelectedItem = "Create a Spreadsheet";
+				FormFields.Get<ComboBox>(form, "comboBox12").SelectedItem = "Create a Spreadsheet";
 				next.PerformClick();
-				Field<TextBox>(form, "textBox43").Text = file;
+				FormFields.Get<TextBox>(form, "textBox43").Text = file;
 				next.PerformClick();
-				Assert.Equal("Your spreadsheet has been created.", Field<Label>(form, "label7").Text);
-				Assert.True(Field<Button>(form, "button5").Visible);
+				Assert.Equal("Your spreadsheet has been created.", FormFields.Get<Label>(form, "label7").Text);
+				Assert.True(FormFields.Get<Button>(form, "button5").Visible);
 			}
 			finally
 			{
@@ -123,7 +117,7 @@ namespace Flash.Tests
 
 		private static string[][] Shown(Flash_Importer form)
 		{
-			DataTable messages = (DataTable)Field<DataGrid>(form, "dataGrid2").DataSource;
+			DataTable messages = (DataTable)FormFields.Get<DataGrid>(form, "dataGrid2").DataSource;
 			return messages.Rows.Cast<DataRow>().Select(r => new[] { (string)r[0], (string)r[1] }).ToArray();
 		}
 

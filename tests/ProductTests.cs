@@ -42,7 +42,6 @@ namespace Flash.Tests
 		private int[] Product_In_Use(int vendor)
 		{
 			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Own')", Broker);
-			Db.Execute("INSERT IGNORE INTO Standard_Packs (Standard_Pack_ID, Standard_Pack_Name) VALUES (1, 'Each')");
 			int product = Db.Execute("INSERT INTO Broker_Product (Broker_ID, Broker_Product_Description) VALUES (@p0, 'Flour')", Broker);
 			int portion = Db.Execute("INSERT INTO Product_Portion (Broker_Product_ID, Portion_Description) VALUES (@p0, '50 lb')", product);
 			int old = Db.Execute("INSERT INTO Customer_Product (Customer_ID, Product_Obvirex_ID, Product_Portion_ID, Vendor_Product_Identification, " +

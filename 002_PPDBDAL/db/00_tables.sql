@@ -314,6 +314,8 @@ CREATE TABLE Food_Non_Food_Item_Types (
     Food_Non_Food_Name VARCHAR(50) NULL,
     KEY (Broker_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- Row 1, for every broker: the type Flash_Importer passes by id.
+INSERT INTO Food_Non_Food_Item_Types (Food_Non_Food_ID, Broker_ID, Food_Non_Food_Name) VALUES (1, NULL, 'Food');
 
 -- insert_Standard_Packs_1; Assert_Exists_Standard_Pack_ID.
 CREATE TABLE Standard_Packs (
@@ -322,6 +324,8 @@ CREATE TABLE Standard_Packs (
     Standard_Pack_Name VARCHAR(50) NULL,
     KEY (Broker_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+-- Row 1, for every broker: the acquisition and selling pack Update_Product, MassUpdate and Flash_Importer pass by id.
+INSERT INTO Standard_Packs (Standard_Pack_ID, Broker_ID, Standard_Pack_Name) VALUES (1, NULL, 'Each');
 
 -- insert_Bid_Template_1; Assert_Exists_Bid_Template_ID.
 CREATE TABLE Bid_Template (

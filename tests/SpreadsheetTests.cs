@@ -29,6 +29,23 @@ namespace Flash.Tests
 			return Enumerable.Range(0, 8).Select(c => new DataFormatter().FormatCellValue(row.GetCell(c))).ToArray();
 		}
 
+		// MassUpdate's wizard for the broker's own customer, run as a user runs it: Next, the option, Next, the
+		// file, Next; answers the form, still open.
+		private MassUpdate Run_MassUpdate(int customer, string option, string file)
+		{
+			MassUpdate form = new MassUpdate();
+			form.Current_Broker_ID = Broker;
+			form.Current_Customer_ID = customer;
+			form.Show();
+			Button next = FormFields.Get<Button>(form, "button1");
+			next.PerformClick();
+			FormFields.Get<ComboBox>(form, "comboBox12").SelectedItem = option;
+			next.PerformClick();
+			FormFields.Get<TextBox>(form, "textBox43").Text = file;
+			next.PerformClick();
+			return form;
+		}
+
 		[Fact]
 		public void Create_a_spreadsheet_writes_a_sheet_per_vendor_with_its_current_items_and_prices()
 		{
@@ -42,18 +59,9 @@ namespace Flash.Tests
 				Db.Execute("INSERT INTO Customer_Product_History (Broker_ID, History_Title) VALUES (@p0, 'Spring')", Broker), kept);
 			string file = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N") + ".xls");
 
-			MassUpdate form = new MassUpdate();
-			form.Current_Broker_ID = Broker;
-			form.Current_Customer_ID = customer;
-			form.Show();
+			MassUpdate form = Run_MassUpdate(customer, "Create a Spreadsheet", file);
 			try
 			{
-				Button next = FormFields.Get<Button>(form, "button1");
-				next.PerformClick();
-				FormFields.Get<ComboBox>(form, "comboBox12").SelectedItem = "Create a Spreadsheet";
-				next.PerformClick();
-				FormFields.Get<TextBox>(form, "textBox43").Text = file;
-				next.PerformClick();
 				Assert.Equal("Your spreadsheet has been created.", FormFields.Get<Label>(form, "label7").Text);
 				Assert.True(FormFields.Get<Button>(form, "button5").Visible);
 			}
@@ -77,6 +85,38 @@ namespace Flash.Tests
 			Assert.Equal(8.0, sheet.GetRow(2).GetCell(6).NumericCellValue);
 			Assert.Equal(header, Row(book.GetSheetAt(1), 0));
 			Assert.Equal(0, book.GetSheetAt(1).LastRowNum);
+		}
+
+		[Fact]
+		public void Import_a_spreadsheet_archives_a_changed_product_under_the_history_and_makes_it_current_at_its_new_price()
+		{
+			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Own')", Broker);
+			int acme = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Acme')", Broker);
+			int flour = Product(customer, "Flour", "50 lb", acme, "F-100", "AC-7", 12.5m);
+			int sugar = Product(customer, "Sugar", "25 lb", acme, "S-200", "AC-9", 8m);
+			int history = Db.Execute("INSERT INTO Customer_Product_History (Broker_ID, History_Title) VALUES (@p0, 'Spring')", Broker);
+			string file = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N") + ".xls");
+			using (Dialogs boxes = new Dialogs(DialogResult.OK))
+			{
+				Run_MassUpdate(customer, "Create a Spreadsheet", file).Close();
+				HSSFWorkbook book;
+				using (FileStream saved = File.OpenRead(file))
+					book = new HSSFWorkbook(saved);
+				book.GetSheetAt(0).GetRow(1).GetCell(7).SetCellValue(13.75);
+				using (FileStream edited = File.Create(file))
+					book.Write(edited);
+
+				MassUpdate form = Run_MassUpdate(customer, "Import a Spreadsheet", file);
+				Assert.Equal("Flash! has updated your products.", FormFields.Get<Label>(form, "label7").Text);
+				form.Close();
+				Assert.Empty(boxes.Shown);
+			}
+			File.Delete(file);
+
+			Assert.Equal(history, Convert.ToInt32(Db.Scalar("SELECT Customer_Product_History_ID FROM Customer_Product WHERE Customer_Product_ID = @p0", flour)));
+			Assert.Equal(new[] { sugar + "|S-200|8.0000", "|F-100|13.7500" }, Db.Rows("SELECT Customer_Product_ID, Product_Obvirex_ID, Product_Price " +
+				"FROM Customer_Product WHERE Customer_ID = @p0 AND Customer_Product_History_ID IS NULL ORDER BY Customer_Product_ID", customer)
+				.Rows.Cast<DataRow>().Select(r => ((int)r[0] == sugar ? r[0] : "") + "|" + r[1] + "|" + r[2]));
 		}
 
 		private static readonly string[] Headers = { "Select", "Vendor", "Product ID", "Vendor Part", "Category", "Product", "Portion",
@@ -121,22 +161,60 @@ namespace Flash.Tests
 			return messages.Rows.Cast<DataRow>().Select(r => new[] { (string)r[0], (string)r[1] }).ToArray();
 		}
 
-		[Fact]
-		public void A_products_sheet_with_its_headers_and_complete_marked_rows_passes_the_checks()
+		private static void Write(ISheet sheet, int at, params object[] cells)
 		{
+			IRow row = sheet.CreateRow(at);
+			for (int c = 0; c < cells.Length; c++)
+				if (cells[c] is double)
+					row.CreateCell(c).SetCellValue((double)cells[c]);
+				else if (cells[c] != null)
+					row.CreateCell(c).SetCellValue((string)cells[c]);
+		}
+
+		[Fact]
+		public void Import_products_adds_the_marked_rows_of_the_products_sheet_with_their_portions_prices_and_cost_centres()
+		{
+			int customer = Db.Execute("INSERT INTO Customer (Broker_ID, Customer_Name) VALUES (@p0, 'Own')", Broker);
+			int vendor = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Acme')", Broker);
+			string dry = Db.Execute("INSERT INTO Storage_Types (Broker_ID, Storage_Name) VALUES (@p0, 'Dry')", Broker) + ":Dry";
+			int kitchen = Db.Execute("INSERT INTO Flash_Cost_Centers (Broker_ID, Cost_Center_Name) VALUES (@p0, 'Kitchen')", Broker);
+			string file = Path.Combine(Path.GetTempPath(), "products-" + Guid.NewGuid().ToString("N") + ".xls");
+			HSSFWorkbook book = new HSSFWorkbook();
+			book.CreateSheet("Instructions");
+			ISheet sheet = book.CreateSheet("Products");
+			Write(sheet, 0, Headers);
+			Write(sheet, 1, "X", null, "F-100", "AC-7", dry, "Flour", "50 lb", 12.5, kitchen + ":Kitchen");
+			Write(sheet, 2, null, null, "S-1", "AC-1", dry, "Salt", "1 lb", 1.0);
+			Write(sheet, 3, "x", null, "S-200", "AC-9", dry, "Sugar", "25 lb", 8.0);
+			using (FileStream saved = File.Create(file))
+				book.Write(saved);
+
 			Flash_Importer form = Open_Importer();
 			try
 			{
-				DataSet sheet = Products_Sheet(Headers, Item("X", "3:Dry", "12.50", "F-100"), Item("x", "3:Dry", "4", null),
-					Item(null, null, "not a price", null));
-				Assert.True(form.Validate_DataSet(ref sheet));
-				Assert.True(form.Verify_For_Import(ref sheet));
-				Assert.Equal(new[] { new[] { "Warning", "Spreadsheet Item (2) named: Flour does not have a Product ID." } }, Shown(form));
+				using (Dialogs boxes = new Dialogs(DialogResult.OK))
+				{
+					Button next = FormFields.Get<Button>(form, "button2");
+					next.PerformClick();
+					FormFields.Get<TextBox>(form, "textBox1").Text = file;
+					for (int step = 0; step < 5; step++)
+						next.PerformClick();
+					Assert.Equal("Flash! imported your items, Click Next.", FormFields.Get<Label>(form, "label22").Text);
+					Assert.Empty(boxes.Shown);
+				}
 			}
 			finally
 			{
 				Close(form);
+				File.Delete(file);
 			}
+
+			Assert.Equal(new[] { "Flour|50 lb|F-100|AC-7|12.5000|" + vendor + "|" + kitchen, "Sugar|25 lb|S-200|AC-9|8.0000|" + vendor + "|" },
+				Db.Rows("SELECT bp.Broker_Product_Description, pp.Portion_Description, cp.Product_Obvirex_ID, cp.Vendor_Product_Identification, " +
+				"cp.Product_Price, cp.Vendor_ID, cc.Flash_Cost_Center_ID FROM Broker_Product bp " +
+				"JOIN Product_Portion pp ON pp.Broker_Product_ID = bp.Broker_Product_ID JOIN Customer_Product cp ON cp.Product_Portion_ID = pp.Product_Portion_ID " +
+				"LEFT JOIN Flash_CC_To_CP cc ON cc.Customer_Product_ID = cp.Customer_Product_ID WHERE bp.Broker_ID = @p0 AND cp.Customer_ID = @p1 " +
+				"ORDER BY bp.Broker_Product_ID", Broker, customer).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 		}
 
 		[Fact]

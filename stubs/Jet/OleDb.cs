@@ -3,6 +3,7 @@
 // take the place of System.Data's own (warning CS0436). The adapter reads a worksheet of an Excel 97-2003
 // workbook through NPOI, as Jet reads one with "Excel 8.0;IMEX=1": every value as the text Excel shows,
 // an empty cell as DBNull, and with HDR=Yes (Jet's default) the column names from the first row.
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -67,30 +68,29 @@ namespace System.Data.OleDb
 
 			DataFormatter Shown = new DataFormatter();
 			IFormulaEvaluator Formulas = Book.GetCreationHelper().CreateFormulaEvaluator();
-			int First = Header ? 1 : 0;
-			int Last = Sheet.LastRowNum;
+			List<object[]> Rows = new List<object[]>();
+			for (int r = 0; r <= Sheet.LastRowNum; r++)
+				Rows.Add(Values(Sheet.GetRow(r), Shown, Formulas));
+			while (Rows.Count > 0 && Array.TrueForAll(Rows[Rows.Count - 1], delegate(object Value) { return Value == DBNull.Value; }))
+				Rows.RemoveAt(Rows.Count - 1);
 			int Width = 0;
-			while (Last >= 0 && Array.TrueForAll(Values(Sheet.GetRow(Last), Shown, Formulas), delegate(object Value) { return Value == DBNull.Value; }))
-				Last--;
-			for (int r = 0; r <= Last; r++)
-				Width = Math.Max(Width, Values(Sheet.GetRow(r), Shown, Formulas).Length);
+			foreach (object[] Row in Rows)
+				Width = Math.Max(Width, Row.Length);
 
 			DataTable Table = dataSet.Tables.Add("Table");
-			object[] Names = Values(Sheet.GetRow(0), Shown, Formulas);
 			for (int c = 0; c < Width; c++)
 			{
-				string Name = Header && c < Names.Length && Names[c] != DBNull.Value ? (string)Names[c] : "F" + (c + 1);
+				string Name = Header && c < Rows[0].Length && Rows[0][c] != DBNull.Value ? (string)Rows[0][c] : "F" + (c + 1);
 				string Unique = Name;
 				for (int n = 1; Table.Columns.Contains(Unique); n++)
 					Unique = Name + n;
 				Table.Columns.Add(Unique, typeof(string));
 			}
-			for (int r = First; r <= Last; r++)
+			for (int r = Header ? 1 : 0; r < Rows.Count; r++)
 			{
-				object[] Row = Values(Sheet.GetRow(r), Shown, Formulas);
 				DataRow New_Row = Table.NewRow();
 				for (int c = 0; c < Width; c++)
-					New_Row[c] = c < Row.Length ? Row[c] : DBNull.Value;
+					New_Row[c] = c < Rows[r].Length ? Rows[r][c] : DBNull.Value;
 				Table.Rows.Add(New_Row);
 			}
 			return Table.Rows.Count;

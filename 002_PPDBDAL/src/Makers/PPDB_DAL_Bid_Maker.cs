@@ -665,6 +665,10 @@ namespace PPDB_DAL.Makers
                         throw new Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
 
                     }
+                    finally
+                    {
+                        connection.Close();
+                    }
                 }
 
                 connection.Close();
@@ -709,6 +713,8 @@ namespace PPDB_DAL.Makers
                 sqlCommand.Parameters["@Customer_Product_ID_1"].Direction = ParameterDirection.Input;
                 sqlCommand.Parameters["@Customer_Product_ID_1"].Value = Customer_Product_ID;
 
+                try
+                {
                 if (table != null)
                 {
                     reader = sqlCommand.ExecuteReader();
@@ -744,6 +750,15 @@ namespace PPDB_DAL.Makers
                 }
 
                 connection.Close();
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
 
                 // Only a negative value counts as set. A positive flag such as 1 is read as not
                 // set.
@@ -1045,6 +1060,10 @@ namespace PPDB_DAL.Makers
                     {
                         throw new Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
 
+                    }
+                    finally
+                    {
+                        connection.Close();
                     }
                 }
 

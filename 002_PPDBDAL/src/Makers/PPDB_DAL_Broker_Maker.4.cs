@@ -162,6 +162,10 @@ namespace PPDB_DAL.Makers
                     {
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
                     }
+                    finally
+                    {
+                        connection.Close();
+                    }
                 }
 
             connection.Close();
@@ -493,22 +497,29 @@ namespace PPDB_DAL.Makers
                 myCommand.Parameters["@User_Answer_5"].Value = User_Answer_5;
 
                 // Errors on the reader path are not wrapped.
-                if (table != null)
-                    myCommand.ExecuteReader();
-                else
+                try
                 {
-                    try
+                    if (table != null)
+                        myCommand.ExecuteReader();
+                    else
                     {
-                        myCommand.ExecuteNonQuery();
+                        try
+                        {
+                            myCommand.ExecuteNonQuery();
+                        }
+                        catch (System.Data.SqlClient.SqlException e)
+                        {
+                            throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + e.Message.ToString());
+                        }
+                        catch (System.Exception e)
+                        {
+                            throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
+                        }
                     }
-                    catch (System.Data.SqlClient.SqlException e)
-                    {
-                        throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + e.Message.ToString());
-                    }
-                    catch (System.Exception e)
-                    {
-                        throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
-                    }
+                }
+                finally
+                {
+                    connection.Close();
                 }
 
             connection.Close();
@@ -784,6 +795,10 @@ namespace PPDB_DAL.Makers
                     catch (System.Exception e)
                     {
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
+                    }
+                    finally
+                    {
+                        connection.Close();
                     }
                 }
 

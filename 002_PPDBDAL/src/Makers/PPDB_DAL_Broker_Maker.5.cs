@@ -28,6 +28,7 @@ namespace PPDB_DAL.Makers {
                         // branch and throws, so a shared open connection cannot be reused here.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Tax_Centers_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -63,21 +64,23 @@ namespace PPDB_DAL.Makers {
 					// the reader's result set is not read.
 					if(table != null) {
 						// On this path there is no try block, so a SqlException reaches the caller
-						// unwrapped, and the connection is left open.
+						// unwrapped, after the connection is closed.
 						command.ExecuteReader();
 						} else {
 							try {
 								// On this path any exception is written to the console and
-								// execution continues. The connection is then closed and the
-								// return value is still read.
+								// rethrown, after the connection is closed.
 								command.ExecuteNonQuery();
 								} catch(System.Exception sqex) {
 									System.Console.WriteLine(sqex.ToString());
+									throw;
 									}
 							}
-							// The connection is closed before the return value is read. The
-							// parameter keeps its value after Close.
-							connection.Close();
+                            } finally {
+                                // The connection is closed before the return value is read. The
+                                // parameter keeps its value after Close.
+                                connection.Close();
+                            }
                             // The cast assumes an int is present. If the call failed before
                             // completing, Value is still the 0 set above.
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -108,6 +111,7 @@ namespace PPDB_DAL.Makers {
                         // again before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_User_Permissions_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -127,8 +131,7 @@ namespace PPDB_DAL.Makers {
 								} catch(SqlException sqex) {
 										// SQL errors become PPDB_DAL_SQL_Exception carrying only
 										// the message text. The original exception object is not
-										// kept, and the connection stays open because Close is
-										// skipped.
+										// kept; the connection is closed on the way out.
 										throw new PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - "+ sqex.Message.ToString());
 									}
 								  catch(System.Exception ex) {
@@ -137,7 +140,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             // Read after Close. The value is the procedure's RETURN code, 0 if it
                             // returns none.
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -175,6 +180,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Address_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -234,7 +240,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             // The return code is read after Close and cast to int.
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
@@ -263,6 +271,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Broker_Remittance_Address_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -291,7 +300,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             // The return code comes from the procedure. 0 when it has no RETURN.
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
@@ -319,6 +330,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Broker_Shipping_Address_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -345,7 +357,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -369,6 +383,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Invoice_Note_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -399,7 +414,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -427,6 +444,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_PO_Note_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -455,7 +473,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -483,6 +503,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Static_Broker_Fees_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -519,7 +540,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -547,6 +570,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Floating_Broker_Fees_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -581,7 +605,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -607,6 +633,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Invoice_Status_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -635,7 +662,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -661,6 +690,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Credit_Memo_Status_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -686,7 +716,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;
 							return (i);
 							} else {
@@ -712,6 +744,7 @@ namespace PPDB_DAL.Makers {
                         // before returning.
                         if (connection.State == System.Data.ConnectionState.Closed) {
                             connection.Open();
+                            try {
 				            command = new SqlCommand("insert_Pickup_Status_1", connection);
                             command.CommandType = System.Data.CommandType.StoredProcedure;
                                     
@@ -737,7 +770,9 @@ namespace PPDB_DAL.Makers {
 									    throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - "+ ex.Message.ToString());
 									    }
 							}
-							connection.Close();
+                            } finally {
+                                connection.Close();
+                            }
                             // The return code is read after Close, 0 when the procedure returns
                             // none.
                             i = (int)command.Parameters["@RETURN_VALUE"].Value;

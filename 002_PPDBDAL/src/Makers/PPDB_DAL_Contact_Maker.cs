@@ -524,6 +524,9 @@ namespace PPDB_DAL.Makers
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
 			                    
 	                    }
+                    finally {
+                        connection.Close();
+                    }
 	              }
  
 	              connection.Close();
@@ -879,6 +882,9 @@ namespace PPDB_DAL.Makers
                         throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
 			                    
 	                    }
+                    finally {
+                        connection.Close();
+                    }
 	              }
  
 	              connection.Close();

@@ -932,6 +932,10 @@ namespace PPDB_DAL.Makers
                     {
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
                     }
+                    finally
+                    {
+                        connection.Close();
+                    }
                 }
                 // The return parameter has already been set once ExecuteNonQuery completes, so it
                 // can be read after the connection is closed.
@@ -1007,6 +1011,10 @@ namespace PPDB_DAL.Makers
                     catch (System.Exception e)
                     {
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
+                    }
+                    finally
+                    {
+                        connection.Close();
                     }
                 }
                 // The return value is read after Close. It is already filled in once the command
@@ -1146,6 +1154,10 @@ namespace PPDB_DAL.Makers
                     catch (System.Exception e)
                     {
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + e.Message.ToString());
+                    }
+                    finally
+                    {
+                        connection.Close();
                     }
                 }
                 // The return parameter is filled after execution, so it is read after Close.

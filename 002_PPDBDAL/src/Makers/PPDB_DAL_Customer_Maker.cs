@@ -1338,10 +1338,12 @@ namespace PPDB_DAL.Makers
 						}
 						catch (SqlException ex)
 						{
+							connection.Close();
 							throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + ex.Message.ToString());
 						}
 						catch (Exception ex)
 						{
+							connection.Close();
 							throw new PPDB_DAL.Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
 						}
 						

@@ -178,10 +178,11 @@ namespace PPDB_DAL.Makers
 			//check if connection is closed, then open
 			if (connection.State == System.Data.ConnectionState.Closed)
 			{
-				// If an exception is thrown after Open, control skips the Close below, and the
-				// connection is left open. Every later call on this instance then fails the Closed
-				// check.
+				// The finally block below closes the connection even if an exception is thrown
+				// after Open, so later calls on this instance still find it Closed.
 				connection.Open();
+				try
+				{
 				//setting sql command object to be stored procedure
 				myCommand = new SqlCommand("PPDB_DAL_update_Address_1", connection);
 				myCommand.CommandType = CommandType.StoredProcedure;
@@ -277,6 +278,11 @@ namespace PPDB_DAL.Makers
 				myReturn = (int)myCommand.Parameters["@RETURN_VALUE"].Value;
 				//return to caller
 				return myReturn;			
+				}
+				finally
+				{
+					connection.Close();
+				}
 			}//end connection open process
 			else
 			{
@@ -305,6 +311,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 //setting sql command object to be stored procedure
                 myCommand = new SqlCommand("update_Phone_Number_1", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
@@ -370,6 +378,11 @@ namespace PPDB_DAL.Makers
                 myReturn = (int)myCommand.Parameters["@RETURN_VALUE"].Value;
                 //return to caller
                 return myReturn;			
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }//end connection open process
             else
             {
@@ -397,6 +410,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 //setting sql command object to be stored procedure
                 myCommand = new SqlCommand("update_Contact_1", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
@@ -465,6 +480,11 @@ namespace PPDB_DAL.Makers
                 myReturn = (int)myCommand.Parameters["@RETURN_VALUE"].Value;
                 //return to caller
                 return myReturn;			
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }//end connection open process
             else
             {
@@ -492,6 +512,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 //setting sql command object to be stored procedure
                 myCommand = new SqlCommand("update_Person_1", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
@@ -556,6 +578,11 @@ namespace PPDB_DAL.Makers
                 myReturn = (int)myCommand.Parameters["@RETURN_VALUE"].Value;
                 //return to caller
                 return myReturn;			
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }//end connection open process
             else
             {

@@ -577,6 +577,8 @@ namespace PPDB_DAL.Makers
 						throw new PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + p_e.Message.ToString());
 					} catch (System.Exception p_e) {
 						throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + p_e.Message.ToString());
+					} finally {
+						connection.Close();
 					}
 				}
 				connection.Close();
@@ -641,6 +643,8 @@ namespace PPDB_DAL.Makers
 						throw new PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + p_e.Message.ToString());
 					} catch (System.Exception p_e) {
 						throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + p_e.Message.ToString());
+					} finally {
+						connection.Close();
 					}
 				}
 				connection.Close();
@@ -760,6 +764,8 @@ namespace PPDB_DAL.Makers
 						throw new PPDB_DAL_SQL_Exception("PPDB_DAL SQL Exception Encountered - " + p_e.Message.ToString());
 					} catch (System.Exception p_e) {
 						throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + p_e.Message.ToString());
+					} finally {
+						connection.Close();
 					}
 				}
 				connection.Close();
@@ -909,6 +915,7 @@ namespace PPDB_DAL.Makers
 				cmd.Parameters["@Commant_Date_4"].Direction = System.Data.ParameterDirection.Input;
 				cmd.Parameters["@Commant_Date_4"].Value = Commant_Date_4;
 				
+				try {
 				if (table != null) {
 					rdr = cmd.ExecuteReader();
 				} else {
@@ -943,6 +950,9 @@ namespace PPDB_DAL.Makers
 					// the return status after the result set, so it is not available while the
 					// reader is open.
 					rdr.Close();
+				}
+				} finally {
+					connection.Close();
 				}
 				
 				connection.Close();

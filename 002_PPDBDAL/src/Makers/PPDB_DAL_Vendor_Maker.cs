@@ -1052,6 +1052,10 @@ namespace PPDB_DAL.Makers
 					{
 						throw new Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + eX.Message.ToString());						
 					}
+					finally
+					{
+						connection.Close();
+					}
 				}
 
 				// Close comes before reading the return value. The ReturnValue parameter is
@@ -1201,6 +1205,10 @@ namespace PPDB_DAL.Makers
 					catch (Exception eX) 
 					{
 						throw new Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + eX.Message.ToString());						
+					}
+					finally
+					{
+						connection.Close();
 					}
 				}
 
@@ -1354,6 +1362,10 @@ namespace PPDB_DAL.Makers
 					catch (Exception eX) 
 					{
 						throw new Exceptions.Misc.PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + eX.Message.ToString());						
+					}
+					finally
+					{
+						connection.Close();
 					}
 				}
 
@@ -1662,6 +1674,8 @@ namespace PPDB_DAL.Makers
 				SqlCmd.Parameters["@Vendor_QuickBooks_Alias_2"].Value = Vendor_QuickBooks_Alias_2;
 
 				
+				try
+				{
 				if (table != null)
 				{
 					SqlRdr = SqlCmd.ExecuteReader();
@@ -1709,6 +1723,11 @@ namespace PPDB_DAL.Makers
 					// value is read. Output and return parameters are only filled once the reader
 					// is closed.
 					SqlRdr.Close();
+				}
+				}
+				finally
+				{
+					connection.Close();
 				}
 
 				connection.Close();

@@ -15,7 +15,7 @@ namespace PPDB_DAL.Misc
 		private string SQL_Connect_String = "";
 
 		/// <summary>
-		/// Every instance reads the registry again. If the key or any named value is absent,
+		/// Every instance reads the registry again. If the key or any named value but SQL_Server_Path is absent,
 		/// OpenSubKey or GetValue returns null and this constructor throws NullReferenceException.
 		/// </summary>
 		public PPDB_DAL_REGISTRY_SET()
@@ -29,7 +29,7 @@ namespace PPDB_DAL.Misc
 			//Read Values
 			this.Storage_Directory = RegKey.GetValue("Storage_Directory").ToString();
 			this.SQL_Server_User_ID = RegKey.GetValue("SQL_Server_User_ID").ToString();
-			this.SQL_Server_Path =  RegKey.GetValue("Storage_Directory").ToString();
+			this.SQL_Server_Path =  RegKey.GetValue("SQL_Server_Path", "").ToString();
 			this.SQL_Server_Password = RegKey.GetValue("SQL_Server_Password").ToString();
 			this.SQL_Connect_String = RegKey.GetValue("SQL_Connect_String").ToString();
 			this.Install_Directory = RegKey.GetValue("Install_Directory").ToString();

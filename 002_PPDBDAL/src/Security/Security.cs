@@ -98,6 +98,8 @@ namespace PPDB_DAL.Security
 			if(connection.State == ConnectionState.Closed)
 			{ 
 				connection.Open(); 
+				try
+				{
 				command = new SqlCommand("Login", connection); 
 				command.CommandType = CommandType.StoredProcedure;
 
@@ -174,6 +176,15 @@ namespace PPDB_DAL.Security
 				connection.Close(); 
 				returnValue = (int)command.Parameters["@RETURN_VALUE"].Value; 
 				return returnValue; 
+				}
+				finally
+				{
+					if(dataReader != null)
+					{
+						dataReader.Close();
+					}
+					connection.Close();
+				}
 			} 
 			else 
 			{ 

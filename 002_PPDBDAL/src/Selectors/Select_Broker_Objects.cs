@@ -351,6 +351,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Flash_Broker_Remittance_Addresses", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -426,6 +428,13 @@ namespace PPDB_DAL.Selectors
 			
 				// This return is reached only after the connection has been closed above.
 				return ret;
+				}
+				finally
+				{
+					if (reader != null && !reader.IsClosed)
+						reader.Close();
+					connection.Close();
+				}
 
 			}
 			else

@@ -27,6 +27,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 // The command text is only the procedure name, and the CommandType below makes
                 // SqlClient run it as a procedure call rather than a SQL batch.
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Flash_Customer_Bill_To_Addresses", connection);
@@ -99,6 +101,15 @@ namespace PPDB_DAL.Selectors{
                 // finishes.
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {
@@ -211,6 +222,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Terms", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -269,6 +282,15 @@ namespace PPDB_DAL.Selectors{
                 connection.Close();
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {
@@ -368,6 +390,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("DAL_Web_Get_Customer_Root_Details", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -438,6 +462,15 @@ namespace PPDB_DAL.Selectors{
                 connection.Close();
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {
@@ -1168,6 +1201,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("PPDB_DAL_Get_Customer_Bill_To_Address_Data", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1236,6 +1271,15 @@ namespace PPDB_DAL.Selectors{
                 connection.Close();
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {
@@ -1259,6 +1303,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("PPDB_DAL_Get_Customer_Ship_To_Address_Data", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1322,6 +1368,15 @@ namespace PPDB_DAL.Selectors{
                 connection.Close();
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {
@@ -1349,6 +1404,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("PPDB_DAL_Get_Customer_Product_Details", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1423,6 +1480,15 @@ namespace PPDB_DAL.Selectors{
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 // The public caller ignores this return code and only uses the filled structure.
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+                    connection.Close();
+                }
             }
             else
             {

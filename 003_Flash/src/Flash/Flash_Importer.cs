@@ -204,15 +204,17 @@ namespace Flash
 							spreadsheet.Tables[0].Columns[13].ColumnMapping = MappingType.Hidden;
 							dataGrid1.DataSource = spreadsheet.Tables[0];
 							this.label7.Text = "Flash found the following products in your Spreadsheet. Click Next.";
+							this.Importer_Step += 1;
 						}
 						else
 						{
                             FlashBox f = new FlashBox("The Spreadsheet you provided does not match the format required by Flash!","Import Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 							f.ShowDialog();
 							f.Close();
+							this.groupBox3.Visible = false;
+							this.groupBox2.Visible = true;
 						}
 						this.smoothProgressBar1.Visible = false;
-						this.Importer_Step += 1;
 					}
 					this.Cursor = cur;
 					break;
@@ -323,6 +325,7 @@ namespace Flash
 							
 							//(Placed outside Try/Catch block
 							int newBrokerProdID = 0;
+							bool Step_Failed = false;
                             System.Array Cost_Center_1_Array;
 							System.Array Cost_Center_2_Array;
 							System.Array Cost_Center_3_Array;
@@ -400,7 +403,7 @@ namespace Flash
 							
 							// Only the part before the first ':' is used as the id. For example,
 							// "12:Kitchen" gives 12. A cell without ':' is converted whole, and a
-							// non-numeric id makes Convert.ToInt32 throw outside any try block.
+							// non-numeric id is refused by Verify_For_Import before the import runs.
 							CC1_ID = Convert.ToInt32(Cost_Center_1_Array.GetValue(0).ToString());
 							CC2_ID = Convert.ToInt32(Cost_Center_2_Array.GetValue(0).ToString());
 							CC3_ID = Convert.ToInt32(Cost_Center_3_Array.GetValue(0).ToString());
@@ -420,10 +423,9 @@ namespace Flash
 
 
 							
-								// Each insert step catches its own exceptions and the loop carries
-								// on with the next step. If a step fails, its output
-								// (newBrokerProdID, rows, cp_row) keeps its initial value for the
-								// steps that follow.
+								// Each insert step catches its own exceptions. If a step fails,
+								// the remaining steps for that row are skipped and the loop
+								// moves on to the next row.
 								try
 								{	
 									// Column 5 is the product name. Cat_ID comes from the Category
@@ -433,15 +435,24 @@ namespace Flash
 								catch(PPDB_DAL_Insert_Broker_Product_Exception p)
 								{
 									System.Console.WriteLine(p.Message.ToString());
+									Step_Failed = true;
 								}
 								catch(PPDB_DAL_General_Assertion_Failure_Exception pa)
 								{
 									System.Console.WriteLine(pa.Message.ToString());
+									Step_Failed = true;
 								}
 								catch(Exception ex)
 								{
 									System.Console.WriteLine(ex.Message.ToString());
+									Step_Failed = true;
 								}
+							if(Step_Failed)
+							{
+								this.smoothProgressBar3.Value += 1;
+								this.Refresh();
+								continue;
+							}
 
 							Create_Product_Portion_Return_Structure rows = new Create_Product_Portion_Return_Structure();
 							
@@ -454,15 +465,24 @@ namespace Flash
 								catch(PPDB_DAL_Insert_Product_Portion_Exception p)
 								{
 									System.Console.WriteLine(p.Message.ToString());
+									Step_Failed = true;
 								}
 								catch(PPDB_DAL_General_Assertion_Failure_Exception pr)
 								{
 									System.Console.WriteLine(pr.Message.ToString());
+									Step_Failed = true;
 								}
 								catch(Exception ex)
 								{
 									System.Console.WriteLine(ex.Message.ToString());
+									Step_Failed = true;
 								}
+							if(Step_Failed)
+							{
+								this.smoothProgressBar3.Value += 1;
+								this.Refresh();
+								continue;
+							}
 							
 							Create_Customer_Product_Return_Structure cp_row = new Create_Customer_Product_Return_Structure();
 							
@@ -485,19 +505,28 @@ namespace Flash
 									FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,pr);
 									fb.ShowDialog();
 									fb.Close();
+									Step_Failed = true;
 								}
 								catch(PPDB_DAL_General_Assertion_Failure_Exception pra)
 								{
 									FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,pra);
 									fb.ShowDialog();
 									fb.Close();
+									Step_Failed = true;
 								}
 								catch(Exception ex)
 								{
 									FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,ex);
 									fb.ShowDialog();
 									fb.Close();
+									Step_Failed = true;
 								}
+							if(Step_Failed)
+							{
+								this.smoothProgressBar3.Value += 1;
+								this.Refresh();
+								continue;
+							}
 							Flash_Utils.Flash_DB_Registration DB = new Flash_Utils.Flash_DB_Registration();
 							// Cost center ids of 0 come from empty cells ("0:0"), so only positive
 							// ids are linked to the new customer product.
@@ -553,7 +582,7 @@ namespace Flash
 						
 		/// <summary>
 		/// This checks the marked rows before import. Missing vendor, category, product name,
-		/// portion name or a bad price are errors and make the result false. A missing Product ID,
+		/// portion name, a bad price or a non-numeric id are errors and make the result false. A missing Product ID,
 		/// Vendor Part or cost centers are only warnings. All messages are shown in dataGrid2.
 		/// </summary>
 		public bool Verify_For_Import(ref DataSet DS_In)
@@ -609,6 +638,17 @@ namespace Flash
 					{
 						Is_Valid = false;
 						ErrorBuilder.Append("Spreadsheet Item (" + (i+1).ToString() + ") does not have a portion name.");
+						ErrorBuilder.Append("~");
+					}
+
+					if(!Has_Numeric_Id(DS_In.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()) ||
+						!Has_Numeric_Id(DS_In.Tables[0].Rows[i].ItemArray.GetValue(4).ToString()) ||
+						!Has_Numeric_Id(DS_In.Tables[0].Rows[i].ItemArray.GetValue(8).ToString()) ||
+						!Has_Numeric_Id(DS_In.Tables[0].Rows[i].ItemArray.GetValue(9).ToString()) ||
+						!Has_Numeric_Id(DS_In.Tables[0].Rows[i].ItemArray.GetValue(10).ToString()))
+					{
+						Is_Valid = false;
+						ErrorBuilder.Append("Spreadsheet Item (" + (i+1).ToString() + ") named: " + DS_In.Tables[0].Rows[i].ItemArray.GetValue(5).ToString() + " has a vendor, category or cost center without a numeric id.");
 						ErrorBuilder.Append("~");
 					}
 
@@ -702,6 +742,27 @@ namespace Flash
 			// Column widths are fitted to at most the first 200 message rows.
 			this.SizeColumnsToContent(dataGrid2 , 200);
 			return Is_Valid;
+		}
+
+		private static bool Has_Numeric_Id(string cell)
+		{
+			if(cell == "")
+			{
+				return true;
+			}
+			try
+			{
+				Convert.ToInt32(cell.Split(':')[0]);
+				return true;
+			}
+			catch(FormatException)
+			{
+				return false;
+			}
+			catch(OverflowException)
+			{
+				return false;
+			}
 		}
 
 		/// <summary>

@@ -187,7 +187,7 @@ namespace Flash
 				}
 				string tmp = FlashReg.GetValue("MD-99f-0-a","NULL").ToString();
 
-				String MWS = FlashReg.GetValue("Web_Reource_Locator").ToString();
+				String MWS = Convert.ToString(FlashReg.GetValue("Web_Reource_Locator"));
 				this.label3.Text = "Locating Web Services";
 				this.smoothProgressBar1.Value = 10;
 				this.Refresh();

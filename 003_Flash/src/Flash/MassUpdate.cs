@@ -184,9 +184,9 @@ namespace Flash
 					}
 					break;
 				case 2:
-					// Only the exact text "C:\" is treated as no file chosen. Any other text,
-					// including an empty box, moves on to create or load.
-					if(textBox43.Text == "C:\\")
+					// The exact text "C:\" or an empty box is treated as no file chosen. Any other
+					// text moves on to create or load.
+					if(textBox43.Text == "C:\\" || textBox43.Text.Length == 0)
 					{
 						FlashBox fb = new FlashBox("Please select a file.","Flash!");
 						fb.ShowDialog();
@@ -238,7 +238,7 @@ namespace Flash
 			else
 			{
 				// Histories are loaded before the controls that use them are shown, so comboBox1
-				// already has a selection when the import reads SelectedValue.
+				// has a selection whenever the broker has histories.
 				Populate_Histories();
 				CreateOrImport = 2;
 				button6.Visible = true;
@@ -290,7 +290,14 @@ namespace Flash
 				workBookIn.Worksheets.Add(System.Type.Missing,wkSht,System.Type.Missing,System.Type.Missing);
 				wkSht = (Excel._Worksheet)workBookIn.Worksheets[i+1];
 				//Name it
-				wkSht.Name = VendorTable.Rows[i].ItemArray.GetValue(0).ToString() + "-" + VendorTable.Rows[i].ItemArray.GetValue(1).ToString();
+				try
+				{
+					wkSht.Name = VendorTable.Rows[i].ItemArray.GetValue(0).ToString() + "-" + VendorTable.Rows[i].ItemArray.GetValue(1).ToString();
+				}
+				catch(Exception)
+				{
+					wkSht.Name = VendorTable.Rows[i].ItemArray.GetValue(0).ToString();
+				}
 				//Headers
 				wkSht.Cells[1,1] = "Do Not Modify";
 				wkSht.Cells[1,2] = "Do Not Modify";
@@ -377,8 +384,8 @@ namespace Flash
 				oleda.SelectCommand = new OleDbCommand(WHERE_CLAUSE, DBConnection);
 				try
 				{ 
-					// If the fill throws, the error is shown and the loop goes on to read
-					// ds.Tables[0] for this sheet anyway.
+					// If the fill throws, the error is shown and the loop moves on to the
+					// next sheet.
 					oleda.Fill(ds);
 				} // end try --------------------
 				catch(OleDbException OleD)
@@ -394,6 +401,8 @@ namespace Flash
 					fb.Close();
 				}
 				DBConnection.Close();
+				if(ds.Tables.Count == 0)
+					continue;
 				// The maximum is reset for each sheet, but Value is never set back to zero between
 				// sheets.
 				this.smoothProgressBar1.Maximum = ds.Tables[0].Rows.Count;
@@ -467,23 +476,25 @@ namespace Flash
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 									{
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									catch(Exception E)
 									{
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									// The cost-center and template links move from the archived
-									// product ID (column 2) to the new Customer_Product_ID. These
-									// calls run whether or not construction threw, using whatever
-									// CP_Ret holds at that point.
+									// product ID (column 2) to the new Customer_Product_ID. They
+									// run only once construction has succeeded.
 									flash.Remap_Cost_Center_Association(CP_Ret.Customer_Product_ID,Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()));
 									flash.Remap_Item_Templates(CP_Ret.Customer_Product_ID,Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()));
 
@@ -518,18 +529,21 @@ namespace Flash
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 									{
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									catch(Exception E)
 									{
 										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
 										fb.ShowDialog();
 										fb.Close();
+										continue;
 									}
 									// Same remap as the other recreate paths. It is keyed by the
 									// new ID first and the old row's column-2 ID second.
@@ -566,18 +580,21 @@ namespace Flash
 								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
 								fb.ShowDialog();
 								fb.Close();
+								continue;
 							}
 							catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 							{
 								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
 								fb.ShowDialog();
 								fb.Close();
+								continue;
 							}
 							catch(Exception E)
 							{
 								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
 								fb.ShowDialog();
 								fb.Close();
+								continue;
 							}
 							flash.Remap_Cost_Center_Association(CP_Ret.Customer_Product_ID,Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()));
 							flash.Remap_Item_Templates(CP_Ret.Customer_Product_ID,Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(1).ToString()));
@@ -588,6 +605,8 @@ namespace Flash
 
 			}
 
+			workBookIn.Close(false,System.Type.Missing,System.Type.Missing);
+			excel.Quit();
 			this.label7.Text = "Flash! has updated your products.";
 			this.Refresh();
 			return 0;
@@ -613,8 +632,9 @@ namespace Flash
 			comboBox1.DataSource = ds.Tables[0];
 			comboBox1.DisplayMember = ds.Tables[0].Columns[1].ToString();
 			comboBox1.ValueMember = ds.Tables[0].Columns[0].ToString();
-			// Selecting index 0 throws if the broker has no histories.
-			comboBox1.SelectedIndex = 0;
+			// Index 0 is selected only when the broker has histories.
+			if(comboBox1.Items.Count > 0)
+				comboBox1.SelectedIndex = 0;
 		}
 
 		private void button6_Click(object sender, System.EventArgs e)

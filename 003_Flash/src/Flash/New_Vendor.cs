@@ -83,6 +83,8 @@ namespace Flash
 		{
 			if(Validate_Vendor())
 			{
+				bool Saved = true;
+				bool Contact_Saved = false;
 
 				//************************************
 				//*  Insert Vendor Record.
@@ -93,21 +95,28 @@ namespace Flash
 					decimal Payables_Balance = new decimal(0);
 					
 					// VendorID is filled in by reference here and then used by every later insert;
-					// if this insert throws, the later inserts run with the previous VendorID,
-					// which is 0 on the first save.
+					// if this insert throws, the later inserts are skipped.
 					Vendor_Maker.Construct_Vendor(this.Current_Broker_ID,this.textBox15.Text.ToString(),ref this.VendorID,Payables_Balance);
 				}
 				catch(PPDB_DAL_Insert_Vendor_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.Message.ToString());
+				}
+				if(!Saved)
+				{
+					Show_Save_Error();
+					return;
 				}
 
 				//************************************
@@ -121,14 +130,17 @@ namespace Flash
 				}
 				catch(PPDB_DAL_Insert_Terms_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.Message.ToString());
 				}
 				
@@ -143,18 +155,22 @@ namespace Flash
 				}
 				catch(PPDB_DAL_Insert_Address_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_Insert_Vendor_Address_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.Message.ToString());
 				}
 				
@@ -167,18 +183,22 @@ namespace Flash
 				}
 				catch(PPDB_DAL_Insert_Phone_Number_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_Insert_Vendor_Fax_Number_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.Message.ToString());
 				}
 
@@ -195,25 +215,31 @@ namespace Flash
 				try
 				{
 					Return_Vendor_Contact= Vendor_Maker.Construct_Vendor_Contact(this.VendorID,"","","","","","","");
+					Contact_Saved = true;
 				}
 				catch(PPDB_DAL_Insert_Person_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_Insert_Contact_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_Insert_Vendor_Contact_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.Message.ToString());
 				}
 
@@ -224,25 +250,36 @@ namespace Flash
 				{
 					// The phone number belongs to the contact, not to the vendor, so it is keyed
 					// by the Contact_ID returned above.
-					Contact_Maker.Construct_Contact_Primary_Phone_Number(Return_Vendor_Contact.Contact_ID,"","","","Primary Phone NumberX");
+					if(Contact_Saved)
+						Contact_Maker.Construct_Contact_Primary_Phone_Number(Return_Vendor_Contact.Contact_ID,"","","","Primary Phone NumberX");
 				}
 				catch(PPDB_DAL.Exceptions.Insert.Contact.PPDB_DAL_Insert_Phone_Number PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL.Exceptions.Insert.Contact.PPDB_DAL_Insert_Contact_Primary_Phone_Number PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(PPDB_DAL_General_Assertion_Failure_Exception PPDB_E)
 				{
+					Saved = false;
 					System.Console.WriteLine(PPDB_E.Message.ToString());
 				}
 				catch(Exception E)
 				{
+					Saved = false;
 					System.Console.WriteLine(E.ToString());
 				}
 				
+				if(!Saved)
+				{
+					Show_Save_Error();
+					return;
+				}
+
 				FlashBox fb;
 				fb = new FlashBox("Your Vendor was saved successfully, Would you like to create another?","Create Another",FlashBox.Button_Show_Types.Yes_No,FlashBox.Image_Types.Question);
 				DialogResult result = fb.ShowDialog();
@@ -261,6 +298,13 @@ namespace Flash
 				}
 
 			}
+		}
+
+		private void Show_Save_Error()
+		{
+			FlashBox fb = new FlashBox("Your Vendor could not be saved completely.","Save Error",FlashBox.Button_Show_Types.OK,FlashBox.Image_Types.Exclamation);
+			fb.ShowDialog();
+			fb.Close();
 		}
 
 		/// <summary>

@@ -77,7 +77,7 @@ namespace Flash
 		private void LoadCombo()
 		{
             RegistryKey rk = Registry.LocalMachine;
-            rk = rk.OpenSubKey(@"Software\BriraLio\Flash\1.0\Reports", true);
+            rk = rk.OpenSubKey(@"Software\BriraLio\Flash\1.0\Reports", false);
 
             if (rk == null)
             {
@@ -112,7 +112,7 @@ namespace Flash
                 string strParamCount = "";
 
                 RegistryKey rk2 = Registry.LocalMachine;
-                rk2 = rk2.OpenSubKey(@"Software\BriraLio\Flash\1.0\Reports\" + keyNames.GetValue(i).ToString(), true);
+                rk2 = rk2.OpenSubKey(@"Software\BriraLio\Flash\1.0\Reports\" + keyNames.GetValue(i).ToString(), false);
                 strTitle = rk2.GetValue("Title", "NULL").ToString();
                 strGUID = keyNames.GetValue(i).ToString();
                 strVersion = rk2.GetValue("Version", "NULL").ToString();
@@ -155,8 +155,11 @@ namespace Flash
 		{
 			DataTable TableX = (DataTable)comboBox1.DataSource;
 
+			if (TableX == null || comboBox1.SelectedValue == null)
+				return;
+
 			int Param_Count = 0;
-			Param_Count = Convert.ToInt32(TableX.Rows[Convert.ToInt32(comboBox1.SelectedValue)].ItemArray.GetValue(8).ToString());
+			int.TryParse(TableX.Rows[Convert.ToInt32(comboBox1.SelectedValue)].ItemArray.GetValue(8).ToString(), out Param_Count);
 
 			string[] SP_Params = new string[Param_Count];
 			FillReport(SP_Params);        

@@ -341,18 +341,21 @@ namespace Flash
 					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashBox.BOX_TYPE_INTERFACE.OK_INTERFACE, FlashBox.BOX_TYPE_IMAGE.GENERAL_ERROR_IMAGE, mex);
 					fb.ShowDialog();
 					fb.Close();
+					return;
 				}
 				catch (PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_gex)
 				{
 					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashBox.BOX_TYPE_INTERFACE.OK_INTERFACE, FlashBox.BOX_TYPE_IMAGE.GENERAL_ERROR_IMAGE, PPDB_gex);
 					fb.ShowDialog();
 					fb.Close();
+					return;
 				}
 				catch(Exception ex)
 				{
 					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashBox.BOX_TYPE_INTERFACE.OK_INTERFACE, FlashBox.BOX_TYPE_IMAGE.GENERAL_ERROR_IMAGE, ex);
 					fb.ShowDialog();
 					fb.Close();
+					return;
 				}
 
 				// The new id comes from ret, the structure filled in by the create call above.

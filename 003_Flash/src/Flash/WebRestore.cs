@@ -299,6 +299,7 @@ namespace Flash
 				FlashBox fb2=new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,ex);
 				fb2.ShowDialog();
 				fb2.Close();
+				throw;
 			}
 
 		}

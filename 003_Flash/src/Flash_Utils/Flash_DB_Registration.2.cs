@@ -509,7 +509,9 @@ namespace Flash_Utils
                 command.Parameters["@Vendor_Invoice_Number_3"].Direction = ParameterDirection.Input;
                 command.Parameters["@Vendor_Invoice_Number_3"].Value = Vendor_Invoice_Number;
                 // When a table is supplied, the reader path runs without a local catch, so
-                // exceptions propagate to the caller. The connection is then left open.
+                // exceptions propagate to the caller. The connection is still closed on the way out.
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
@@ -517,8 +519,8 @@ namespace Flash_Utils
                 else
                 {
                     // On the non-query path, a failure is shown to the user in a FlashBox dialog
-                    // and is not rethrown. Execution continues to close the connection and read
-                    // the return value.
+                    // and is then rethrown to the caller. The connection is still closed on the
+                    // way out.
                     try
                     {
                         command.ExecuteNonQuery();
@@ -531,6 +533,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -571,6 +574,16 @@ namespace Flash_Utils
                 // object.
                 Flash_Receive_Vendor_PO = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return Flash_Receive_Vendor_PO;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             // Reached only when the connection was not in the Closed state.
@@ -608,14 +621,15 @@ namespace Flash_Utils
                 command.Parameters.Add("@Broker_Name_2", SqlDbType.VarChar, 100);
                 command.Parameters["@Broker_Name_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Broker_Name_2"].Value = New_Name;
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
                 }
                 else
                 {
-                    // A failure is shown in a FlashBox and swallowed. The method still goes on to
-                    // read the return value.
+                    // A failure is shown in a FlashBox and then rethrown to the caller.
                     try
                     {
                         command.ExecuteNonQuery();
@@ -626,6 +640,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -656,6 +671,16 @@ namespace Flash_Utils
                 connection.Close();
                 result = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return result;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             throw new ArgumentException("The connection must be closed when calling this method.");
@@ -690,6 +715,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Name_2", SqlDbType.VarChar, 100);
                 command.Parameters["@Customer_Name_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Name_2"].Value = New_Name;
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
@@ -706,6 +733,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -735,6 +763,16 @@ namespace Flash_Utils
                 connection.Close();
                 Flash_Update_Customer_Name = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return Flash_Update_Customer_Name;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             throw new ArgumentException("The connection must be closed when calling this method.");
@@ -766,6 +804,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_ID_2", SqlDbType.Int, 4);
                 command.Parameters["@Customer_Product_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_ID_2"].Value = Old_Product_ID;
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
@@ -782,6 +822,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -811,6 +852,16 @@ namespace Flash_Utils
                 connection.Close();
                 Flash_Remap_Item_Templates = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return Flash_Remap_Item_Templates;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             throw new ArgumentException("The connection must be closed when calling this method.");
@@ -847,6 +898,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_ID_2", SqlDbType.Int, 4);
                 command.Parameters["@Customer_Product_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_ID_2"].Value = Old_Product_ID;
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
@@ -863,6 +916,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -892,6 +946,16 @@ namespace Flash_Utils
                 connection.Close();
                 Flash_Remap_Cost_Center_Association = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return Flash_Remap_Cost_Center_Association;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             throw new ArgumentException("The connection must be closed when calling this method.");
@@ -929,6 +993,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_History_ID_2", SqlDbType.Int, 4);
                 command.Parameters["@Customer_Product_History_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_History_ID_2"].Value = History_ID;
+                try
+                {
                 if (table != null)
                 {
                     reader = command.ExecuteReader();
@@ -936,7 +1002,7 @@ namespace Flash_Utils
                 else
                 {
                     // As in the other helpers, a failed non-query is reported through a FlashBox
-                    // and does not stop the return value from being read.
+                    // and then rethrown to the caller.
                     try
                     {
                         command.ExecuteNonQuery();
@@ -947,6 +1013,7 @@ namespace Flash_Utils
                         var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
                         box.ShowDialog();
                         box.Close();
+                        throw;
                     }
                 }
 
@@ -978,6 +1045,16 @@ namespace Flash_Utils
                 connection.Close();
                 Flash_Archive_Customer_Product = (int) command.Parameters["@RETURN_VALUE"].Value;
                 return Flash_Archive_Customer_Product;
+                }
+                finally
+                {
+                    if (reader != null)
+                    {
+                        reader.Close();
+                    }
+
+                    connection.Close();
+                }
             }
 
             throw new ArgumentException("The connection must be closed when calling this method.");

@@ -72,7 +72,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {
@@ -351,7 +351,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {
@@ -1035,7 +1035,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {
@@ -1131,7 +1131,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {
@@ -1364,7 +1364,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {
@@ -1469,7 +1469,7 @@ namespace Flash_Utils
                 {
                     // When a table is passed, the command runs as a reader and no rows are copied
                     // into the table; only the return value is used.
-                    command.ExecuteReader();
+                    command.ExecuteReader().Close();
                 }
                 else
                 {

@@ -57,6 +57,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Order_Template_Name_2", SqlDbType.VarChar, 100);
                 command.Parameters["@Order_Template_Name_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Order_Template_Name_2"].Value = Template_Name;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -88,10 +90,14 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // The connection is closed before the return value is read. ADO.NET fills
-                // ReturnValue parameters once the results are finished or the connection is
-                // closed, so this order yields the procedure's value.
-                connection.Close();
+                }
+                finally
+                {
+                    // The connection is closed before the return value is read. ADO.NET fills
+                    // ReturnValue parameters once the results are finished or the connection is
+                    // closed, so this order yields the procedure's value.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 // The (int) cast assumes the procedure always ends with an integer RETURN. SQL
@@ -129,6 +135,8 @@ namespace Flash_Utils
                 connection.Open();
             	// declare the command
                 command = new SqlCommand("Flash_Holding_Table_Update", connection);
+                try
+                {
                 command.CommandType = CommandType.StoredProcedure;
                 // populate parameters
                 command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
@@ -170,9 +178,13 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first guarantees the RETURN value has been delivered before it is read
-                // below.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first guarantees the RETURN value has been delivered before it is read
+                    // below.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -214,6 +226,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Broker_ID_1", SqlDbType.Int);
                 command.Parameters["@Broker_ID_1"].Direction = ParameterDirection.Input;
                 command.Parameters["@Broker_ID_1"].Value = Broker_ID;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -237,8 +251,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -283,6 +301,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_ID_2", SqlDbType.Int);
                 command.Parameters["@Customer_Product_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_ID_2"].Value = CP;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -305,8 +325,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -360,6 +384,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Cost_Center_ID_4", SqlDbType.Int);
                 command.Parameters["@Cost_Center_ID_4"].Direction = ParameterDirection.Input;
                 command.Parameters["@Cost_Center_ID_4"].Value = Cost_Center_ID;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -382,8 +408,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -432,6 +462,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Broker_ID_3", SqlDbType.Int);
                 command.Parameters["@Broker_ID_3"].Direction = ParameterDirection.Input;
                 command.Parameters["@Broker_ID_3"].Value = Broker_ID;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -454,8 +486,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -500,6 +536,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_ID_2", SqlDbType.Int);
                 command.Parameters["@Customer_Product_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_ID_2"].Value = CP;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -522,8 +560,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -567,6 +609,8 @@ namespace Flash_Utils
                 command.Parameters.Add("@Customer_Product_ID_2", SqlDbType.Int);
                 command.Parameters["@Customer_Product_ID_2"].Direction = ParameterDirection.Input;
                 command.Parameters["@Customer_Product_ID_2"].Value = CP;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -589,8 +633,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result; 
@@ -642,6 +690,8 @@ namespace Flash_Utils
                 command.Parameters["@Term_ID_2"].Direction = ParameterDirection.Input;
                 // The local name is Terms_ID, but it is sent as @Term_ID_2.
                 command.Parameters["@Term_ID_2"].Value = Terms_ID;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -693,8 +743,16 @@ namespace Flash_Utils
                     // connection afterward also releases it.
                     reader.Close();
                 }
-                // Closing before the read below ensures the RETURN value is filled in.
-                connection.Close();
+                }
+                finally
+                {
+                    if (null != reader)
+                    {
+                        reader.Close();
+                    }
+                    // Closing before the read below ensures the RETURN value is filled in.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 // The (int) cast assumes the procedure always returns an integer.
@@ -750,6 +808,8 @@ namespace Flash_Utils
                 // The password is sent as plain text. Any hashing happens only inside the
                 // procedure.
                 command.Parameters["@User_Password_2"].Value = Password;
+                try
+                {
                 // check if a data table wasnt passed in and adjust the way the query is exectured
                 if (null != table)
                 {
@@ -798,8 +858,16 @@ namespace Flash_Utils
                     // Closing the reader lets the RETURN value be populated.
                     reader.Close();
                 }
-                // Closing before the read below ensures the RETURN value is filled in.
-                connection.Close();
+                }
+                finally
+                {
+                    if (null != reader)
+                    {
+                        reader.Close();
+                    }
+                    // Closing before the read below ensures the RETURN value is filled in.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 // The (int) cast assumes the procedure always returns an integer.

@@ -29,6 +29,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Broker_Order_PO_Members_For_Recieving", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 // A ReturnValue parameter is never sent to the server, so the 0 assigned to it is
@@ -101,6 +103,13 @@ namespace Flash_Utils
                 // RETURN reports 0.
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -119,6 +128,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Get_Vendor_PO_Items_Details", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -160,6 +171,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -178,6 +196,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Get_Customer_Orders_By_Status", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -219,6 +239,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -237,6 +264,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Get_Broker_Default_Statuses", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -278,6 +307,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -301,6 +337,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Count_Sales_Center_Bindings", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -345,6 +383,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -368,6 +413,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Count_Todays_Sales_Activity", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -417,6 +464,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -439,6 +493,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Get_Sales_Center_Blanks", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -485,6 +541,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -503,6 +566,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Get_Sales_Centers_List", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -544,6 +609,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -562,6 +634,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Order_Template_Details", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -603,6 +677,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -621,6 +702,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Order_Templates_List", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -662,6 +745,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -680,6 +770,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_PO_Details", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -721,6 +813,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -739,6 +838,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Broker_Order_PO_Members", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -780,6 +881,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -802,6 +910,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Broker_Order_Default_Status", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -847,6 +957,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -865,6 +982,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Holding_Table_Price_Sum", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -907,6 +1026,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {
@@ -925,6 +1051,8 @@ namespace Flash_Utils
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 myCommand = new SqlCommand("Flash_Customer_Tax_Sum", connection);
                 myCommand.CommandType = CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -967,6 +1095,13 @@ namespace Flash_Utils
                 connection.Close();
                 returnValue = (Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
+                }
+                finally
+                {
+                    if (reader != null) reader.Close();
+                    if (myCommand != null) myCommand.Dispose();
+                    connection.Close();
+                }
             }
             else
             {

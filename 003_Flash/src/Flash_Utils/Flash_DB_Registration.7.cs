@@ -31,6 +31,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Flash_Holding_Table_Contents", connection);
@@ -94,9 +96,17 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				// Parameter values stay on the command after the connection closes, so the RETURN
-				// value can still be read after Close.
-				connection.Close();
+				}
+				finally
+				{
+					if(reader != null)
+					{
+						reader.Close();
+					}
+					// Parameter values stay on the command after the connection closes, so the RETURN
+					// value can still be read after Close.
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -1006,6 +1016,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Flash_Login", connection);
@@ -1065,7 +1077,15 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					if(reader != null)
+					{
+						reader.Close();
+					}
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;

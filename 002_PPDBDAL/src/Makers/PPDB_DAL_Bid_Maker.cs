@@ -806,6 +806,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("Get_Customer_Product_By_Obvirex", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -850,7 +852,11 @@ namespace PPDB_DAL.Makers
                     result.Close();
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -872,6 +878,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("insert_Bid_Item_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -911,7 +919,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -937,6 +949,8 @@ namespace PPDB_DAL.Makers
                     if (connection.State == ConnectionState.Closed)
                     {
                         connection.Open();
+                        try
+                        {
                         sqlCommand = new SqlCommand("insert_Customer_Product_1", connection);
                         sqlCommand.CommandType = CommandType.StoredProcedure;
                         sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -985,7 +999,11 @@ namespace PPDB_DAL.Makers
                             }
                     }
                         
-                        connection.Close();
+                        }
+                        finally
+                        {
+                            connection.Close();
+                        }
                         returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                         return returnValue;
                     }
@@ -1088,6 +1106,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("insert_Customer_Product_History_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1129,7 +1149,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
@@ -1153,6 +1177,8 @@ namespace PPDB_DAL.Makers
                 if (connection.State == ConnectionState.Closed)
                 {
                     connection.Open();
+                    try
+                    {
                     sqlCommand = new SqlCommand("insert_Master_Bid_Collection_1", connection);
                     sqlCommand.CommandType = CommandType.StoredProcedure;
                     sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1190,7 +1216,11 @@ namespace PPDB_DAL.Makers
                         }
                 }
 
-                connection.Close();
+                    }
+                    finally
+                    {
+                        connection.Close();
+                    }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                     return returnValue;
@@ -1218,6 +1248,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("insert_Product_Bid_Schedule_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1254,7 +1286,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
@@ -1277,6 +1313,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("insert_Vendor_Bid_Collection_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1313,7 +1351,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
@@ -1341,6 +1383,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("insert_Vendor_New_Items_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1389,7 +1433,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
@@ -1415,6 +1463,8 @@ namespace PPDB_DAL.Makers
             if (connection.State == ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 sqlCommand = new SqlCommand("update_Customer_Product_Packs_1", connection);
                 sqlCommand.CommandType = CommandType.StoredProcedure;
                 sqlCommand.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1448,7 +1498,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 returnValue = (int)sqlCommand.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;

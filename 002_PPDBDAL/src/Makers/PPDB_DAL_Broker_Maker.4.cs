@@ -195,6 +195,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Broker_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -226,7 +228,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             // The procedure's RETURN value, commonly the new row's ID, is read back once the
             // connection is closed.
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
@@ -253,6 +259,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Broker_Actions_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -282,7 +290,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -307,6 +319,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Broker_Default_Status_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -336,7 +350,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -361,6 +379,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Broker_Invoice_Sequence_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -389,7 +409,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -414,6 +438,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Broker_System_Settings_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -445,7 +471,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -547,6 +577,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Permissions_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -587,7 +619,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -612,6 +648,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_Person_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -656,7 +694,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }
@@ -680,6 +722,8 @@ namespace PPDB_DAL.Makers
             {
 
                 connection.Open();
+                try
+                {
                 myCommand = new System.Data.SqlClient.SqlCommand("insert_System_Settings_1", connection);
                 myCommand.CommandType = System.Data.CommandType.StoredProcedure;
                 myCommand.Parameters.Add("@RETURN_VALUE", System.Data.SqlDbType.Int);
@@ -713,7 +757,11 @@ namespace PPDB_DAL.Makers
                     }
                 }
 
-            connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             myReturnVal = (System.Int32)myCommand.Parameters["@RETURN_VALUE"].Value;
             return myReturnVal;
         }

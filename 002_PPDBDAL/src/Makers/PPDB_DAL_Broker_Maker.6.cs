@@ -34,6 +34,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			// The command text must match the stored procedure name exactly, because
 			// CommandType.StoredProcedure sends it as a procedure name rather than as SQL.
 			command = new SqlCommand("insert_Vendor_PO_Item_Status_1", connection);
@@ -95,8 +97,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -125,6 +131,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("insert_Terms_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -195,8 +203,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -222,6 +234,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("insert_Storage_Types_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -265,8 +279,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -292,6 +310,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("insert_Accounting_Centers_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -340,8 +360,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -367,6 +391,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("insert_Food_Non_Food_Item_Types_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -410,8 +436,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -437,6 +467,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("insert_Standard_Packs_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -480,8 +512,12 @@ namespace PPDB_DAL.Makers
                 }
 			}					
 					
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -516,6 +552,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Actions_Order_After_PO_Generation_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -581,8 +619,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -611,6 +653,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Actions_Vendor_PO_After_Printing_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -666,8 +710,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -695,6 +743,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Closed_Status_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -752,8 +802,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -780,6 +834,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Credit_Memo_Status_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -833,8 +889,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -861,6 +921,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Invoice_PO_Status_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -915,8 +977,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;
@@ -943,6 +1009,8 @@ namespace PPDB_DAL.Makers
 
 			// open the connection
 			connection.Open();
+			try
+			{
 			command = new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Pickup_Status_1", connection);
 			command.CommandType = CommandType.StoredProcedure;
 
@@ -996,8 +1064,12 @@ namespace PPDB_DAL.Makers
 				reader.Close();
 			}
 			
-			// close connection
-			connection.Close();
+			}
+			finally
+			{
+				// close connection
+				connection.Close();
+			}
 
 			// get the return value of the stored procedure			
 			result = (int) command.Parameters["@RETURN_VALUE"].Value;

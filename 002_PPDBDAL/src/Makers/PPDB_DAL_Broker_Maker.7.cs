@@ -39,6 +39,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Po_Item_Status_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -88,7 +90,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -118,6 +124,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Default_Status_PO_Items_Received_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -167,7 +175,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -197,6 +209,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Default_Status_QuickBooks_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -246,7 +260,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -276,6 +294,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Received_Status_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -325,7 +345,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -355,6 +379,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Name_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -404,7 +430,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -434,6 +464,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("PPDB_DAL_update_Broker_Default_Status_Receiving_Status_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -483,7 +515,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -512,6 +548,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("insert_Bid_Template_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -548,7 +586,11 @@ namespace PPDB_DAL.Makers
 					command.ExecuteReader();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -577,6 +619,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("insert_Bid_Template_Item_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -613,7 +657,11 @@ namespace PPDB_DAL.Makers
 					command.ExecuteReader();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}
@@ -643,6 +691,8 @@ namespace PPDB_DAL.Makers
 			if(connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 				command=new SqlCommand("update_System_Settings_Purchasing_Tax_Center_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
 	
@@ -692,7 +742,11 @@ namespace PPDB_DAL.Makers
 					reader.Close();
 				}
 	
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 				returnint=(int)command.Parameters["@RETURN_VALUE"].Value;
 				return returnint;
 			}

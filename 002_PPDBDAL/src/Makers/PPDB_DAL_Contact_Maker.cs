@@ -563,6 +563,8 @@ namespace PPDB_DAL.Makers
 	            	
 	            if (connection.State == System.Data.ConnectionState.Closed) {
 	              connection.Open();
+	              try
+	              {
 		             // The procedure name must match the database object exactly, because
 		             // CommandType is StoredProcedure.
 		             loCommand = new System.Data.SqlClient.SqlCommand("insert_Contact_Address_1", connection);
@@ -602,7 +604,11 @@ namespace PPDB_DAL.Makers
 	                    }
 	              }
  
-	              connection.Close();
+	              }
+	              finally
+	              {
+	                  connection.Close();
+	              }
                 lnReturn_Value = (int)(loCommand.Parameters["@RETURN_VALUE"].Value);
 	              return lnReturn_Value;
                 
@@ -630,6 +636,8 @@ namespace PPDB_DAL.Makers
 	            	
 	            if (connection.State == System.Data.ConnectionState.Closed) {
 	              connection.Open();
+	              try
+	              {
 		             // The procedure name must match the database object exactly, because
 		             // CommandType is StoredProcedure.
 		             loCommand = new System.Data.SqlClient.SqlCommand("insert_Contact_Alternate_Phone_Number_1", connection);
@@ -669,7 +677,11 @@ namespace PPDB_DAL.Makers
 	                    }
 	              }
  
-	              connection.Close();
+	              }
+	              finally
+	              {
+	                  connection.Close();
+	              }
                 lnReturn_Value = (int)(loCommand.Parameters["@RETURN_VALUE"].Value);
 	              return lnReturn_Value;
                 
@@ -698,6 +710,8 @@ namespace PPDB_DAL.Makers
 	            	
 	            if (connection.State == System.Data.ConnectionState.Closed) {
 	              connection.Open();
+	              try
+	              {
 		             // The procedure name must match the database object exactly, because
 		             // CommandType is StoredProcedure.
 		             loCommand = new System.Data.SqlClient.SqlCommand("insert_Contact_Fax_Number_1", connection);
@@ -737,7 +751,11 @@ namespace PPDB_DAL.Makers
 	                    }
 	              }
  
-	              connection.Close();
+	              }
+	              finally
+	              {
+	                  connection.Close();
+	              }
                 lnReturn_Value = (int)(loCommand.Parameters["@RETURN_VALUE"].Value);
 	              return lnReturn_Value;
                 
@@ -765,6 +783,8 @@ namespace PPDB_DAL.Makers
 	            	
 	            if (connection.State == System.Data.ConnectionState.Closed) {
 	              connection.Open();
+	              try
+	              {
 		             // The procedure name must match the database object exactly, because
 		             // CommandType is StoredProcedure.
 		             loCommand = new System.Data.SqlClient.SqlCommand("insert_Contact_Primary_Phone_Number_1", connection);
@@ -804,7 +824,11 @@ namespace PPDB_DAL.Makers
 	                    }
 	              }
  
-	              connection.Close();
+	              }
+	              finally
+	              {
+	                  connection.Close();
+	              }
                 lnReturn_Value = (int)(loCommand.Parameters["@RETURN_VALUE"].Value);
 	              return lnReturn_Value;
                 

@@ -1270,6 +1270,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1348,10 +1350,14 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					// The connection is closed before @RETURN_VALUE is read. Output parameter
-					// values are already filled in once ExecuteNonQuery returns, so this order is
-					// fine.
-					connection.Close();
+					}
+					finally
+					{
+						// The connection is closed before @RETURN_VALUE is read. Output parameter
+						// values are already filled in once ExecuteNonQuery returns, so this order is
+						// fine.
+						connection.Close();
+					}
 					// A negative value here is how the callers detect a failed insert. Each caller
 					// checks for result < 0 and throws.
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1379,6 +1385,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1426,7 +1434,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1452,6 +1464,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1505,7 +1519,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1531,6 +1549,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1575,7 +1595,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1601,6 +1625,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1645,7 +1671,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1671,6 +1701,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1726,7 +1758,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1752,6 +1788,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1799,7 +1837,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1825,6 +1867,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1869,7 +1913,11 @@ namespace PPDB_DAL.Makers
 						}
 						
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1896,6 +1944,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -1955,7 +2005,11 @@ namespace PPDB_DAL.Makers
 						// connection is never closed under an open reader.
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -1982,6 +2036,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2037,7 +2093,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2064,6 +2124,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2116,7 +2178,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2143,6 +2209,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2195,7 +2263,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2222,6 +2294,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2274,7 +2348,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2301,6 +2379,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2353,7 +2433,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2380,6 +2464,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2435,7 +2521,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2462,6 +2552,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2514,7 +2606,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2541,6 +2637,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2593,7 +2691,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2620,6 +2722,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2677,7 +2781,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2704,6 +2812,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2759,7 +2869,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;
@@ -2786,6 +2900,8 @@ namespace PPDB_DAL.Makers
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					/* 	It is assumed that the stored procedure exists in the
 					database. To test for] the existance of a stored procedure
 					in the database, execute the following query using isql or
@@ -2838,7 +2954,11 @@ namespace PPDB_DAL.Makers
 						}
 						Reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					result = (int)command.Parameters["@RETURN_VALUE"].Value;
 					
 					return result;

@@ -318,6 +318,8 @@ namespace PPDB_DAL.Makers
             {
                 //Step 4 - Open the Connection to the database
                 connection.Open();
+                try
+                {
                 //Step 5 - Build the SQL Command String
                 sqlComm = new SqlCommand(String.Concat("insert_Broker_As_Vendor_1"), connection);
                 sqlComm.CommandType = CommandType.StoredProcedure;
@@ -377,8 +379,12 @@ namespace PPDB_DAL.Makers
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                //Close Connection
-                connection.Close();
+                }
+                finally
+                {
+                    //Close Connection
+                    connection.Close();
+                }
 
                 //Recapture The Return Value
                 retVal = (int)sqlComm.Parameters["@RETURN_VALUE"].Value;
@@ -412,6 +418,8 @@ namespace PPDB_DAL.Makers
             {
                 //Step 4 - Open the Connection to the database
                 connection.Open();
+                try
+                {
                 //Step 5 - Build the SQL Command String
                 sqlComm = new SqlCommand(String.Concat("insert_Inventory_1"), connection);
                 sqlComm.CommandType = CommandType.StoredProcedure;
@@ -457,8 +465,12 @@ namespace PPDB_DAL.Makers
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                //Close Connection
-                connection.Close();
+                }
+                finally
+                {
+                    //Close Connection
+                    connection.Close();
+                }
 
                 //Recapture The Return Value
                 retVal = (int)sqlComm.Parameters["@RETURN_VALUE"].Value;
@@ -498,6 +510,8 @@ namespace PPDB_DAL.Makers
             {
                 //Step 4 - Open the Connection to the database
                 connection.Open();
+                try
+                {
                 //Step 5 - Build the SQL Command String
                 sqlComm = new SqlCommand(String.Concat("insert_Inventory_Item_1"), connection);
                 // StoredProcedure makes the command text a procedure name. The values travel as
@@ -570,8 +584,12 @@ namespace PPDB_DAL.Makers
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                //Close Connection
-                connection.Close();
+                }
+                finally
+                {
+                    //Close Connection
+                    connection.Close();
+                }
 
                 //Recapture The Return Value
                 retVal = (int)sqlComm.Parameters["@RETURN_VALUE"].Value;

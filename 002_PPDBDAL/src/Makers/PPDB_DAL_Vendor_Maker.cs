@@ -1088,6 +1088,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Contact_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1129,7 +1131,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Contact_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Contact_Return_Val;
@@ -1241,6 +1247,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Phone_Number_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1289,7 +1297,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Phone_Number_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Phone_Number_Return_Val;
@@ -1396,6 +1408,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Address_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1433,7 +1447,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Vendor_Address_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Vendor_Address_Return_Val;
@@ -1460,6 +1478,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Contact_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1497,7 +1517,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Vendor_Contact_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Vendor_Contact_Return_Val;
@@ -1524,6 +1548,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Fax_Number_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1561,7 +1587,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Vendor_Phone_Number_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Vendor_Phone_Number_Return_Val;
@@ -1588,6 +1618,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Terms_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1625,7 +1657,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Vendor_Terms_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Vendor_Terms_Return_Val;
@@ -1757,6 +1793,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Group_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1800,7 +1838,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Customer_Group_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Customer_Group_Return_Val;
@@ -1827,6 +1869,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Type_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1868,7 +1912,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Vendor_Type_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Vendor_Type_Return_Val;
@@ -1895,6 +1943,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Vendor_Group_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1932,7 +1982,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Customer_Into_Group_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Customer_Into_Group_Return_Val;
@@ -1958,6 +2012,8 @@ namespace PPDB_DAL.Makers
 			{
 				//Start connection.
 				connection.Open();
+				try
+				{
 
 				SqlCmd = new SqlCommand("insert_Vendor_Vendor_Type_1", connection);
 				SqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1995,7 +2051,11 @@ namespace PPDB_DAL.Makers
 					}
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				INSERT_Customer_Into_Type_Return_Val = (int) SqlCmd.Parameters["@RETURN_VALUE"].Value;
 				return INSERT_Customer_Into_Type_Return_Val;

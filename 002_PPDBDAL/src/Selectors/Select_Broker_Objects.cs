@@ -461,6 +461,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				// The procedure name differs from the method name, so the name in this string must
 				// match the database.
@@ -518,8 +520,12 @@ namespace PPDB_DAL.Selectors
 				}
 			
 					
-				// close the connection here
-				connection.Close();
+				}
+				finally
+				{
+					// close the connection here
+					connection.Close();
+				}
 			
 				// refresh any output parameters
 				ret =  (Int32) command.Parameters["@RETURN_VALUE"].Value;
@@ -550,6 +556,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Terms", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -604,8 +612,12 @@ namespace PPDB_DAL.Selectors
 				}
 			
 					
-				// close the connection here
-				connection.Close();
+				}
+				finally
+				{
+					// close the connection here
+					connection.Close();
+				}
 			
 				// refresh any output parameters
 				ret =  (Int32) command.Parameters["@RETURN_VALUE"].Value;
@@ -636,6 +648,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Tax_Centers", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -690,8 +704,12 @@ namespace PPDB_DAL.Selectors
 				}
 			
 					
-				// close the connection here
-				connection.Close();
+				}
+				finally
+				{
+					// close the connection here
+					connection.Close();
+				}
 			
 				// refresh any output parameters
 				ret =  (Int32) command.Parameters["@RETURN_VALUE"].Value;
@@ -722,6 +740,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Invoice_Statuses", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -776,8 +796,12 @@ namespace PPDB_DAL.Selectors
 				}
 			
 					
-				// close the connection here
-				connection.Close();
+				}
+				finally
+				{
+					// close the connection here
+					connection.Close();
+				}
 			
 				// refresh any output parameters
 				ret =  (Int32) command.Parameters["@RETURN_VALUE"].Value;
@@ -808,6 +832,8 @@ namespace PPDB_DAL.Selectors
 			if ( connection.State == ConnectionState.Closed) 
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Storage_Types", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -862,8 +888,12 @@ namespace PPDB_DAL.Selectors
 				}
 			
 					
-				// close the connection here
-				connection.Close();
+				}
+				finally
+				{
+					// close the connection here
+					connection.Close();
+				}
 			
 				// refresh any output parameters
 				ret =  (Int32) command.Parameters["@RETURN_VALUE"].Value;

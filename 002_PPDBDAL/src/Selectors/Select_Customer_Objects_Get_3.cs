@@ -139,6 +139,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Flash_Customer_Ship_To_Addresses", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -189,7 +191,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 // Read only after reader.Close and connection.Close, when SqlClient has filled the
                 // return parameter.
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
@@ -312,6 +318,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Broker_Customers", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -362,7 +370,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -504,6 +516,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Bill_To_Addresses", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -552,7 +566,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -576,6 +594,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Ship_To_Addresses", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -626,7 +646,11 @@ namespace PPDB_DAL.Selectors{
                     // read after both.
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -656,6 +680,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 // This name must match the stored procedure exactly; the method's own name plays
                 // no part in the call.
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Products", connection);
@@ -706,7 +732,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -734,6 +764,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Time_Based_Contracts", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -782,7 +814,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -810,6 +846,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Volume_Based_Contracts", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -858,7 +896,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -887,6 +929,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Contacts", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -935,7 +979,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -964,6 +1012,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Credit_Memos", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1012,7 +1062,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -1038,6 +1092,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Invoice_Objects", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1094,7 +1150,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }
@@ -1123,6 +1183,8 @@ namespace PPDB_DAL.Selectors{
             if (connection.State == System.Data.ConnectionState.Closed)
             {
                 connection.Open();
+                try
+                {
                 cmd = new System.Data.SqlClient.SqlCommand("Get_Customer_Pickups", connection);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -1171,7 +1233,11 @@ namespace PPDB_DAL.Selectors{
                     }
                     reader.Close();
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
                 returnValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
                 return returnValue;
             }

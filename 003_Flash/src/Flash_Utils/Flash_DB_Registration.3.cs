@@ -32,6 +32,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("insert_Customer_Product_History_1", connection);
@@ -99,8 +101,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -147,6 +153,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_update_User_Permissions", connection);
@@ -262,8 +270,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -310,6 +322,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Insert_Broker_Picture", connection);
@@ -377,8 +391,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -420,6 +438,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Update_Broker_Picture", connection);
@@ -518,8 +538,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -567,6 +591,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Close_Order", connection);
@@ -665,8 +691,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -714,6 +744,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_update_PO_Status", connection);
@@ -810,8 +842,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -859,6 +895,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_update_Vendor_PO_Item_Delivered_Qty", connection);
@@ -957,8 +995,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1003,6 +1045,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Insert_Sales_Center_1", connection);
@@ -1061,8 +1105,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1101,6 +1149,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Bind_Sales_Center_To_Category_1", connection);
@@ -1157,8 +1207,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1200,6 +1254,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Update_Sales_Activity", connection);
@@ -1236,7 +1292,7 @@ namespace Flash_Utils
                 else
                 {
                     // Unlike its neighbours, this call has no catch, so any exception goes
-                    // straight to the caller. In that case the connection is left open.
+                    // straight to the caller, after the connection is closed.
                     command.ExecuteNonQuery();
                 }
 
@@ -1285,8 +1341,12 @@ namespace Flash_Utils
                     reader.Close();
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1327,6 +1387,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Insert_Sales_Activity_1", connection);
@@ -1390,8 +1452,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;
@@ -1434,6 +1500,8 @@ namespace Flash_Utils
             {
                 // open connection
                 connection.Open();
+                try
+                {
 
                 // instantiate command object
                 command = new System.Data.SqlClient.SqlCommand("Flash_Insert_Order_Template_Items_1", connection);
@@ -1495,8 +1563,12 @@ namespace Flash_Utils
                     }
                 }
 
-                // close connection
-                connection.Close();
+                }
+                finally
+                {
+                    // close connection
+                    connection.Close();
+                }
 
                 // return record id
                 RETURN_VALUE = (int)command.Parameters["@RETURN_VALUE"].Value;

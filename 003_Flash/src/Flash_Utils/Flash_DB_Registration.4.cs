@@ -900,6 +900,8 @@ namespace Flash_Utils
             {
                 // open the connection
                 connection.Open();
+                try
+                {
             	// declare the command
                 command = new SqlCommand("insert_Flash_Cost_Centers_1", connection);
                 command.CommandType = CommandType.StoredProcedure;
@@ -937,8 +939,12 @@ namespace Flash_Utils
                         throw new PPDB_DAL_UNKNOWN_SQL_Exception("PPDB_DAL SQL UNKNOWN Exception Encountered - " + ex.Message.ToString());
                     }
                 }
-                // Closing first lets the RETURN value be read reliably.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing first lets the RETURN value be read reliably.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 return result;
@@ -967,6 +973,8 @@ namespace Flash_Utils
             {
                 // open the connection
                 connection.Open();
+                try
+                {
             	// declare the command
                 command = new SqlCommand("update_Flash_Config_1", connection);
                 // The procedure name is passed as the command text.
@@ -1034,8 +1042,12 @@ namespace Flash_Utils
                     // Closing the reader lets the RETURN value be populated.
                     reader.Close();
                 }
-                // Closing before the read below ensures the RETURN value is filled in.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing before the read below ensures the RETURN value is filled in.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 // The (int) cast assumes the procedure always returns an integer.
@@ -1071,6 +1083,8 @@ namespace Flash_Utils
             {
                 // open the connection
                 connection.Open();
+                try
+                {
             	// declare the command
                 command = new SqlCommand("Flash_Get_Sales_Center_Dates_For_Templating_New_Sales_Center", connection);
                 // The procedure name is passed as the command text.
@@ -1133,8 +1147,12 @@ namespace Flash_Utils
                     // Closing the reader lets the RETURN value be populated.
                     reader.Close();
                 }
-                // Closing before the read below ensures the RETURN value is filled in.
-                connection.Close();
+                }
+                finally
+                {
+                    // Closing before the read below ensures the RETURN value is filled in.
+                    connection.Close();
+                }
                 // get the return value
                 result = (int)command.Parameters["@RETURN_VALUE"].Value;
                 // The (int) cast assumes the procedure always returns an integer.

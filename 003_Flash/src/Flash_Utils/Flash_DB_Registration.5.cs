@@ -31,6 +31,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_Vendor_Products", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -84,10 +86,14 @@ namespace Flash_Utils
 						// procedure returns are discarded when the reader closes.
 						reader.Close();
 					}
-					// The connection is closed before the return value is read. The parameter
-					// keeps its value after Close, so callers receive the connection back in the
-					// closed state they passed in.
-					connection.Close();
+					}
+					finally
+					{
+						// The connection is closed before the return value is read. The parameter
+						// keeps its value after Close, so callers receive the connection back in the
+						// closed state they passed in.
+						connection.Close();
+					}
 					// The return value is read only after the reader has been closed, because
 					// SqlClient fills return and output parameters only once the result stream is
 					// finished. Reading it before reader.Close() would give the placeholder
@@ -121,6 +127,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_Category_Members", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -157,7 +165,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					// This read works only because the reader was closed above; the value is taken
 					// from the ReturnValue parameter.
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
@@ -188,6 +200,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_Template_Details", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -226,7 +240,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -255,6 +273,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_Cost_Center_Members", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -291,7 +311,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -321,6 +345,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_First_Cost_Center_Of_Customer_Product", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -357,7 +383,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -386,6 +416,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Order_Get_All_Products", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -422,7 +454,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -451,6 +487,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_Cost_Centers_By_Customer_Product_For_ComboBox", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -489,7 +527,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -518,6 +560,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_Vendor_Items_For_Spreadsheet_Creation", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -559,7 +603,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -588,6 +636,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_Discontinued_Items_ID", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -625,7 +675,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -654,6 +708,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_Customer_Product_Histories", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -690,7 +746,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -719,6 +779,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_Display_Data_For_Product_Update", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -755,7 +817,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -784,6 +850,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_User_Permissions", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -820,7 +888,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -849,6 +921,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					// The procedure name here is Flash_Fetch_Activation_Key, not the method's own
 					// name.
 					command = new SqlCommand("Flash_Fetch_Activation_Key", connection);
@@ -884,7 +958,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -913,6 +991,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Get_PO_Image", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -949,7 +1029,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));
 				}
 				else
@@ -974,6 +1058,8 @@ namespace Flash_Utils
 				if (connection.State == ConnectionState.Closed)
 				{
 					connection.Open();
+					try
+					{
 					command = new SqlCommand("Flash_Count_Open_POs_Against_Customer_Order", connection);
 					command.CommandType = CommandType.StoredProcedure;
 					command.Parameters.Add("@RETURN_VALUE", SqlDbType.Int, 0);
@@ -1017,7 +1103,11 @@ namespace Flash_Utils
 						}
 						reader.Close();
 					}
-					connection.Close();
+					}
+					finally
+					{
+						connection.Close();
+					}
 					// As in the other helpers, this value is valid only because the reader was
 					// closed before it is read.
 					RETURN_VALUE = ((int)(command.Parameters["@RETURN_VALUE"].Value));

@@ -134,6 +134,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_Cost_Centers_By_Customer_Product", connection);
@@ -185,7 +187,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -216,6 +222,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_Category_Members_Details", connection);
@@ -265,7 +273,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -296,6 +308,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_All_Product_Details", connection);
@@ -347,7 +361,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -378,6 +396,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_Cost_Center_Members_Details", connection);
@@ -427,7 +447,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -458,6 +482,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_Vendor_Details", connection);
@@ -507,7 +533,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -538,6 +568,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_System_User_Details", connection);
@@ -588,7 +620,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -619,6 +655,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Broker_Vendors", connection);
@@ -668,7 +706,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -699,6 +741,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Flash_Broker_System_Users", connection);
@@ -748,7 +792,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -780,6 +828,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Flash_Get_Reg_Code", connection);
@@ -830,7 +880,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -862,6 +916,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Flash_Get_DB_Count", connection);
@@ -911,7 +967,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -943,6 +1003,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Count_Brokers", connection);
@@ -992,7 +1054,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// return
 				return returnValue;
@@ -1115,6 +1181,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Brokers", connection);
@@ -1161,7 +1229,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;
@@ -1192,6 +1264,8 @@ namespace Flash_Utils
 			{
 				// open the connection
 				connection.Open();
+				try
+				{
 
 				// setup command object
 				command = new SqlCommand("Get_Broker_Vendors", connection);
@@ -1241,7 +1315,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 		
 				// get the output values
 				returnValue = (System.Int32)command.Parameters["@RETURN_VALUE"].Value;

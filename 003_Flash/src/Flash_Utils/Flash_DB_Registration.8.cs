@@ -28,6 +28,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Flash_Cost_Centers", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -85,7 +87,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				// The cast assumes an int return code. A SQL Server procedure with no explicit
 				// RETURN yields 0.
@@ -118,6 +124,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Storage_Types", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -164,7 +172,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -194,6 +206,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Terms", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -240,7 +254,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -272,6 +290,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Get_Broker_Customers", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -318,7 +338,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -350,6 +374,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Flash_Get_Broker_Details_1", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -396,7 +422,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -433,6 +463,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Flash_Delete_Sales_Centers_To_Categories", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -479,7 +511,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -512,6 +548,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Flash_Delete_Sales_Center_Activity", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -557,7 +595,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 
@@ -590,6 +632,8 @@ namespace Flash_Utils
 			if (connection.State == ConnectionState.Closed)
 			{
 				connection.Open();
+				try
+				{
 
 				command = new SqlCommand("Flash_Delete_Sales_Centers", connection);
 				command.CommandType = CommandType.StoredProcedure;
@@ -635,7 +679,11 @@ namespace Flash_Utils
 					reader.Close();
 				}
 
-				connection.Close();
+				}
+				finally
+				{
+					connection.Close();
+				}
 
 				returnval = (int)command.Parameters["@RETURN_VALUE"].Value;
 

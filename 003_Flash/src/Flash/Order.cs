@@ -1726,9 +1726,9 @@ namespace Flash
 			CrystalDecisions.CrystalReports.Engine.ReportDocument CRD = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 			Microsoft.Win32.RegistryKey Key;        
 			Key = Microsoft.Win32.Registry.LocalMachine;
-			// The report settings key is opened writable under LocalMachine and created when
+			// The report settings key is opened for reading under LocalMachine and created when
 			// absent.
-			Key = Key.OpenSubKey("Software\\BriraLio\\Flash\\1.0\\Reports\\6D6828C8-0133-415A-B9FB-DFC34D351393", true);
+			Key = Key.OpenSubKey("Software\\BriraLio\\Flash\\1.0\\Reports\\6D6828C8-0133-415A-B9FB-DFC34D351393", false);
 			if(Key == null) 
 			{
 				Key = Microsoft.Win32.Registry.LocalMachine;

@@ -42,6 +42,8 @@ namespace Flash.Tests
 
 			int product = maker.Construct_Broker_Product(broker, "Shrimp 21/25", storage, food, ref product_id).Broker_Product_ID;
 			int portion = maker.Construct_Product_Portion(product, DB_BOOLS.TRUE, "5 lb bag").Product_Portion_ID;
+			// A date before SQL Server's range fails the call, and the maker's connection is closed for the next one.
+			Assert.Throws<PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Product_Portion_Commants_Exception>(() => maker.Construct_Product_Portion_Comment(portion, "Undated", "", new DateTime()));
 			int comment = maker.Construct_Product_Portion_Comment(portion, "Up 5% from next month", "Supplier note", new DateTime(2024, 3, 5, 14, 30, 0)).Product_Portion_Comments_ID;
 
 			Assert.Equal(product, product_id);

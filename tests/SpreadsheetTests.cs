@@ -94,6 +94,14 @@ namespace Flash.Tests
 			int acme = Db.Execute("INSERT INTO Vendor (Broker_ID, Vendor_Name) VALUES (@p0, 'Acme')", Broker);
 			int flour = Product(customer, "Flour", "50 lb", acme, "F-100", "AC-7", 12.5m);
 			int sugar = Product(customer, "Sugar", "25 lb", acme, "S-200", "AC-9", 8m);
+			// A broker without histories yet can choose to import; the list of histories stays empty until one is made.
+			MassUpdate first = new MassUpdate();
+			first.Current_Broker_ID = Broker;
+			first.Show();
+			FormFields.Get<Button>(first, "button1").PerformClick();
+			FormFields.Get<ComboBox>(first, "comboBox12").SelectedItem = "Import a Spreadsheet";
+			Assert.Empty(FormFields.Get<ComboBox>(first, "comboBox1").Items);
+			first.Close();
 			int history = Db.Execute("INSERT INTO Customer_Product_History (Broker_ID, History_Title) VALUES (@p0, 'Spring')", Broker);
 			string file = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N") + ".xls");
 			using (Dialogs boxes = new Dialogs(DialogResult.OK))
@@ -220,6 +228,7 @@ namespace Flash.Tests
 		[Fact]
 		public void A_products_sheet_with_a_wrong_header_or_a_bad_marked_row_is_refused()
 		{
+			string file = Path.Combine(Path.GetTempPath(), "products-" + Guid.NewGuid().ToString("N") + ".xls");
 			Flash_Importer form = Open_Importer();
 			try
 			{
@@ -228,16 +237,34 @@ namespace Flash.Tests
 				DataSet misnamed = Products_Sheet(headers, Item("X", "3:Dry", "12.50", "F-100"));
 				Assert.False(form.Validate_DataSet(ref misnamed));
 
-				DataSet bad = Products_Sheet(Headers, Item("X", "3:Dry", "12.50", "F-100"), Item("X", null, "twelve", "F-101"));
+				// Through the wizard, a workbook with that header is refused and the wizard stays on the choice of workbook.
+				HSSFWorkbook book = new HSSFWorkbook();
+				book.CreateSheet("Instructions");
+				Write(book.CreateSheet("Products"), 0, headers);
+				using (FileStream saved = File.Create(file))
+					book.Write(saved);
+				using (Dialogs boxes = new Dialogs(DialogResult.OK))
+				{
+					Button next = FormFields.Get<Button>(form, "button2");
+					next.PerformClick();
+					FormFields.Get<TextBox>(form, "textBox1").Text = file;
+					next.PerformClick();
+					Assert.Contains("The Spreadsheet you provided does not match the format required by Flash!", boxes.Shown);
+					Assert.True(FormFields.Get<GroupBox>(form, "groupBox2").Visible);
+				}
+
+				DataSet bad = Products_Sheet(Headers, Item("X", "3:Dry", "12.50", "F-100"), Item("X", null, "twelve", "F-101"), Item("X", "Dry", "8", "F-102"));
 				Assert.True(form.Validate_DataSet(ref bad));
 				Assert.False(form.Verify_For_Import(ref bad));
 				Assert.Equal(new[] {
 					new[] { "Error", "Spreadsheet Item (2) named: Flour does not have a category assigned." },
-					new[] { "Error", "Spreadsheet Item (2) price is not formatted correct." } }, Shown(form));
+					new[] { "Error", "Spreadsheet Item (2) price is not formatted correct." },
+					new[] { "Error", "Spreadsheet Item (3) named: Flour has a vendor, category or cost center without a numeric id." } }, Shown(form));
 			}
 			finally
 			{
 				Close(form);
+				File.Delete(file);
 			}
 		}
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Flash
 {
-	// The callers name the same buttons and icons in several enum families and as int codes.
+	// The callers name the same buttons and icons in several enum families, with these values.
 	// Buttons: 1 = OK, 2 = Yes/No. Icons: 1 = off-site, 2 = error, 3 = warning, 4 = information,
 	// 5 = question.
 	public enum BoxType { Error = 2 }
@@ -34,8 +34,7 @@ namespace Flash
 		private int Grow = 0;
 		private static readonly Icon[] Images = { null, SystemIcons.Application, SystemIcons.Error, SystemIcons.Warning, SystemIcons.Information, SystemIcons.Question };
 
-		public FlashBox(string Message, string Title) : this(Message, Title, 1, 4, null) { }
-		public FlashBox(string Message, string Title, int Buttons_In, int Icon_In) : this(Message, Title, Buttons_In, Icon_In, null) { }
+		public FlashBox(string Message, string Title) : this(Message, Title, FlashButtonTypes.bt_OK, FlashImageType.i_Info, null) { }
 		public FlashBox(string Message, string Title, FlashUtils.UserInputWindowButtons Buttons_In, FlashUtils.MessageBoxIcons Icon_In) : this(Message, Title, (int)Buttons_In, (int)Icon_In, null) { }
 		public FlashBox(string Message, string Title, FlashUtils.UserInputWindowButtons Buttons_In, FlashUtils.MessageBoxIcons Icon_In, Exception Ex) : this(Message, Title, (int)Buttons_In, (int)Icon_In, Ex) { }
 		public FlashBox(string Message, string Title, FlashButtonTypes Buttons_In, FlashImageType Icon_In) : this(Message, Title, (int)Buttons_In, (int)Icon_In, null) { }
@@ -68,7 +67,7 @@ namespace Flash
 			this.Controls.Add(Picture);
 			this.Controls.Add(Text_Label);
 
-			if (Buttons_In == 2)
+			if (Buttons_In == (int)FlashButtonTypes.bt_YesNo)
 			{
 				this.AcceptButton = Add_Button("Yes", DialogResult.Yes, 240);
 				this.CancelButton = Add_Button("No", DialogResult.No, 325);

@@ -55,7 +55,7 @@ namespace Flash
 			}
 			catch (Exception ex)
 			{
-				FlashBox fb = new FlashBox("The list of brokers could not be read.", "Flash! Login", 1, 2, ex);
+				FlashBox fb = new FlashBox("The list of brokers could not be read.", "Flash! Login", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ex);
 				fb.ShowDialog();
 				fb.Close();
 			}
@@ -80,14 +80,14 @@ namespace Flash
 			}
 			catch (Exception ex)
 			{
-				FlashBox fb = new FlashBox("The login could not be checked.", "Flash! Login", 1, 2, ex);
+				FlashBox fb = new FlashBox("The login could not be checked.", "Flash! Login", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ex);
 				fb.ShowDialog();
 				fb.Close();
 				return;
 			}
 			if (Found.Rows.Count == 0)
 			{
-				FlashBox fb = new FlashBox("The broker, user or password is not valid.", "Flash! Login", 1, 3);
+				FlashBox fb = new FlashBox("The broker, user or password is not valid.", "Flash! Login", FlashButtonTypes.bt_OK, FlashImageType.i_Warning);
 				fb.ShowDialog();
 				fb.Close();
 				Password.Text = "";

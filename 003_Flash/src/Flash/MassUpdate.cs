@@ -390,13 +390,13 @@ namespace Flash
 				} // end try --------------------
 				catch(OleDbException OleD)
 				{
-					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,OleD);
+					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,OleD);
 					fb.ShowDialog();
 					fb.Close();
 				}
 				catch(Exception E)
 				{
-					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
+					FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,E);
 					fb.ShowDialog();
 					fb.Close();
 				}
@@ -473,21 +473,21 @@ namespace Flash
 									}
 									catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_I);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
 									}
 									catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_G);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
 									}
 									catch(Exception E)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,E);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
@@ -526,21 +526,21 @@ namespace Flash
 									}
 									catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_I);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
 									}
 									catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_G);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
 									}
 									catch(Exception E)
 									{
-										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
+										FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,E);
 										fb.ShowDialog();
 										fb.Close();
 										continue;
@@ -577,21 +577,21 @@ namespace Flash
 							}
 							catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 							{
-								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_I);
+								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_I);
 								fb.ShowDialog();
 								fb.Close();
 								continue;
 							}
 							catch(PPDB_DAL.Exceptions.Debug.Assertion.PPDB_DAL_General_Assertion_Failure_Exception PPDB_G)
 							{
-								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,PPDB_G);
+								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,PPDB_G);
 								fb.ShowDialog();
 								fb.Close();
 								continue;
 							}
 							catch(Exception E)
 							{
-								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,E);
+								FlashBox fb = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,E);
 								fb.ShowDialog();
 								fb.Close();
 								continue;

@@ -243,7 +243,7 @@ namespace Flash
 			}
 			if(OfferTheOption)
 			{
-				FlashBox AddToTemplate = new FlashBox("Would you like Flash! to remember the items on this order to a template for future use?","Save to template",2,5);
+				FlashBox AddToTemplate = new FlashBox("Would you like Flash! to remember the items on this order to a template for future use?","Save to template",FlashBox.Button_Show_Types.Yes_No,FlashBox.Image_Types.Question);
 				System.Windows.Forms.DialogResult Answer = AddToTemplate.ShowDialog();
 				AddToTemplate.Close();
 				switch(Answer)
@@ -890,7 +890,7 @@ namespace Flash
 
 		private void button9_Click(object sender, System.EventArgs e)
 		{
-			FlashBox FB = new FlashBox("By duplicating all items on this order, Flash! will use the quantaties shown in the matrix below. \r\n If you wish to use other quantaties than those listed you will need to add the items you want one by one, \r\n or go ahead and duplicate all items, and remove those which are the incorrect quantity and simply re-add them with the correct quantity.","Confirm Duplication",2,5);
+			FlashBox FB = new FlashBox("By duplicating all items on this order, Flash! will use the quantaties shown in the matrix below. \r\n If you wish to use other quantaties than those listed you will need to add the items you want one by one, \r\n or go ahead and duplicate all items, and remove those which are the incorrect quantity and simply re-add them with the correct quantity.","Confirm Duplication",FlashBox.Button_Show_Types.Yes_No,FlashBox.Image_Types.Question);
 			System.Windows.Forms.DialogResult Result = FB.ShowDialog();
 			FB.Close();
 			switch(Result)
@@ -1571,7 +1571,7 @@ namespace Flash
 
 			if(StrB.ToString()!="")
 			{
-				FlashBox FB = new FlashBox(StrB.ToString(),"Validation Error",1,2);
+				FlashBox FB = new FlashBox(StrB.ToString(),"Validation Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				FB.ShowDialog();
 				FB.Close();
 				
@@ -1755,35 +1755,35 @@ namespace Flash
 			}
 			catch(System.ArgumentException aex)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, aex);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, aex);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.FormatException fex)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, fex);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, fex);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.OverflowException oex)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, oex);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, oex);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.IndexOutOfRangeException iex)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, iex);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, iex);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Exception ex)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, ex);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, ex);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1791,7 +1791,7 @@ namespace Flash
 
 			if(Report_ID=="")
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1799,7 +1799,7 @@ namespace Flash
 
 			if(Report_Title=="")
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1807,7 +1807,7 @@ namespace Flash
 
 			if(Report_License=="")
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1815,7 +1815,7 @@ namespace Flash
 
 			if(Report_Install=="")
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1823,7 +1823,7 @@ namespace Flash
 
 			if(Report_Assembly_Path=="")
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1833,7 +1833,7 @@ namespace Flash
 			// assembly is loaded.
 			if(!System.IO.File.Exists(Report_Install))
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1841,7 +1841,7 @@ namespace Flash
 
 			if(!System.IO.File.Exists(Report_Assembly_Path))
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
@@ -1897,7 +1897,7 @@ namespace Flash
 						}
 						else
 						{
-							FlashBox FB = new FlashBox("Your license is not valid for the report: \r\n"+Report_Title+"\r\nPlease contact your report vendor: " + Report_Author,"Invalid Report License",1,2);
+							FlashBox FB = new FlashBox("Your license is not valid for the report: \r\n"+Report_Title+"\r\nPlease contact your report vendor: " + Report_Author,"Invalid Report License",FlashButtonTypes.bt_OK,FlashImageType.i_Error);
 							FB.ShowDialog();
 							FB.Close();
 							return;
@@ -1907,105 +1907,105 @@ namespace Flash
 			}
 			catch(System.ArgumentNullException ANE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, ANE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, ANE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.IO.FileNotFoundException FNF)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, FNF);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, FNF);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.BadImageFormatException BIFE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, BIFE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, BIFE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Security.SecurityException SE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, SE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, SE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.IO.FileLoadException FLE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, FLE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, FLE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.ArgumentException AE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, AE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, AE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.MethodAccessException ME2)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, ME2);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, ME2);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.MissingMethodException MME)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, MME);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, MME);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Reflection.AmbiguousMatchException AMBE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, AMBE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, AMBE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Reflection.TargetException TE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, TE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, TE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.MemberAccessException MAE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, MAE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, MAE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Reflection.TargetInvocationException TIE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, TIE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, TIE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Reflection.TargetParameterCountException TPCE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, TPCE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, TPCE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.NotSupportedException NSE)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, NSE);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, NSE);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;
 			}
 			catch(System.Exception ex5)
 			{
-				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",1,2, ex5);
+				FlashBox exbox = new FlashBox("Flash! encountered an exception with your report .dll file.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error, ex5);
 				exbox.ShowDialog();
 				exbox.Close();
 				return;

@@ -16,7 +16,7 @@ namespace Flash
 			// Mono's own default closes every window and leaves the program running without one.
 			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
 			{
-				FlashBox Error_Box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, e.Exception);
+				FlashBox Error_Box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, e.Exception);
 				Error_Box.ShowDialog();
 				Error_Box.Close();
 			};

@@ -116,7 +116,7 @@ namespace Flash
             sb.Append("\r\n");
             sb.Append("Are you sure you want to install this module?");
 
-            FlashBox F = new FlashBox(sb.ToString(), "Confirm Installation", 2, 5);
+            FlashBox F = new FlashBox(sb.ToString(), "Confirm Installation", FlashBox.Button_Show_Types.Yes_No, FlashBox.Image_Types.Question);
             DialogResult R = F.ShowDialog();
             F.Close();
 
@@ -135,7 +135,7 @@ namespace Flash
                 }
                 else
                 {
-                    FlashBox Error_2 = new FlashBox(@"The executable file defined in your package could not be found.", "Installation Error", 1, 2);
+                    FlashBox Error_2 = new FlashBox(@"The executable file defined in your package could not be found.", "Installation Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
                     Error_2.ShowDialog();
                     Error_2.Close();
                 }

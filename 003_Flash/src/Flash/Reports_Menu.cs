@@ -195,7 +195,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, ArgumentException_obj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ArgumentException_obj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -205,7 +205,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, FormatException_obj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, FormatException_obj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -215,7 +215,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, OverflowException_obj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, OverflowException_obj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -225,7 +225,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, IndexOutOfRangeException_obj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, IndexOutOfRangeException_obj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -235,7 +235,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, Exception_obj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, Exception_obj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -246,7 +246,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -257,7 +257,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -268,7 +268,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -279,7 +279,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -290,7 +290,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -301,7 +301,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -312,7 +312,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -368,7 +368,7 @@ namespace Flash
                         {
                             FlashBox Non_Fatal = new FlashBox("Your license is not valid for the report: \r\n" + strReportTitle
                                 + "\r\n" + "Please contact your report vendor: " + strReportAuthor,
-                                "Invalid Report License", 1, 2);
+                                "Invalid Report License", FlashButtonTypes.bt_OK, FlashImageType.i_Error);
 
                             Non_Fatal.ShowDialog();
                             Non_Fatal.Close();
@@ -381,7 +381,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, ArgumentNullExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ArgumentNullExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -391,7 +391,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, FileNotFoundExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, FileNotFoundExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -401,7 +401,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, BadImageFormatExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, BadImageFormatExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -411,7 +411,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, SecurityExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, SecurityExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -421,7 +421,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, FileLoadExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, FileLoadExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -431,7 +431,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, ArgumentExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ArgumentExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -441,7 +441,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, NotSupportedExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, NotSupportedExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -451,7 +451,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, TargetInvocationExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, TargetInvocationExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -461,7 +461,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, MethodAccessExceptionExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, MethodAccessExceptionExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -471,7 +471,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, MissingMethodExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, MissingMethodExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -481,7 +481,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, AmbiguousMatchExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, AmbiguousMatchExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -491,7 +491,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, TargetExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, TargetExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -501,7 +501,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, MemberAccessExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, MemberAccessExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -511,7 +511,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, TargetParameterCountExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, TargetParameterCountExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();
@@ -521,7 +521,7 @@ namespace Flash
             {
                 FlashBox Non_Fatal = new FlashBox(
                         "Flash! encountered an exception. Your report .dll file is corrupt.\r\nClick details to see the details of this exception.",
-                        "Flash! General Error", 1, 2, ExceptionObj);
+                        "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, ExceptionObj);
 
                 Non_Fatal.ShowDialog();
                 Non_Fatal.Close();

@@ -128,7 +128,7 @@ namespace Flash
 						//if an existing backup is selected for backup confirm overwrite
 						else
 						{
-							FlashBox fb=new FlashBox("Overwriting an existing backup will irreversibly and permanently overwrite your existing data.\r\nAre you sure you want to continue?","Confirm Overwite",2,5);
+							FlashBox fb=new FlashBox("Overwriting an existing backup will irreversibly and permanently overwrite your existing data.\r\nAre you sure you want to continue?","Confirm Overwite",FlashBox.Button_Show_Types.Yes_No,FlashBox.Image_Types.Question);
 							fb.ShowDialog();
 							//If compfirmed, overwrite selected backup
 							if(fb.DialogResult==DialogResult.Yes)
@@ -156,7 +156,7 @@ namespace Flash
 				}
 				catch(Exception ex)
 				{
-					FlashBox fb=new FlashBox("You are not connected to the internet.\r\nCheck your internet connection and try again.\r\n\r\nNo charges have been applied.","Flash! Communications Error",1,1,ex);
+					FlashBox fb=new FlashBox("You are not connected to the internet.\r\nCheck your internet connection and try again.\r\n\r\nNo charges have been applied.","Flash! Communications Error",FlashUtils.UserInputWindowButtons.OK,FlashUtils.MessageBoxIcons.OffSite,ex);
 					fb.ShowDialog();
 					fb.Close();
 					smoothProgressBar1.Value=0;
@@ -167,7 +167,7 @@ namespace Flash
 			//if no internet connection is detected inform the user
 			else
 			{
-				FlashBox fb=new FlashBox("You are not connected to the internet.\r\nCheck your internet connection and try again.\r\n\r\nNo charges have been applied.","Flash! Communications Error",1,1);
+				FlashBox fb=new FlashBox("You are not connected to the internet.\r\nCheck your internet connection and try again.\r\n\r\nNo charges have been applied.","Flash! Communications Error",FlashUtils.UserInputWindowButtons.OK,FlashUtils.MessageBoxIcons.OffSite);
 				fb.ShowDialog();
 				fb.Close();
 				smoothProgressBar1.Value=0;
@@ -251,7 +251,7 @@ namespace Flash
 			catch(Exception ex)
 			{
 				this.Cursor=Cursors.Default;
-				FlashBox fb=new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,ex);
+				FlashBox fb=new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,ex);
 				fb.ShowDialog();
 				fb.Close();
 			}

@@ -66,7 +66,7 @@ namespace Flash
 		#region Button Events
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			FlashBox fb=new FlashBox("Your data has been restored.\r\nFlash! must now exit to complete the process.","Flash!",1,4);
+			FlashBox fb=new FlashBox("Your data has been restored.\r\nFlash! must now exit to complete the process.","Flash!",FlashButtonTypes.bt_OK,FlashImageType.i_Info);
 			fb.ShowDialog();
 			fb.Close();
 			System.Windows.Forms.Application.Exit();
@@ -164,7 +164,7 @@ namespace Flash
 
 		private void button3_Click(object sender, System.EventArgs e)
 		{
-			FlashBox fb=new FlashBox("Depending upon your the speed of your internet connection and size of your backup files this process can take from 1 minute to 20 minutes to complete.","Flash!",1,1);
+			FlashBox fb=new FlashBox("Depending upon your the speed of your internet connection and size of your backup files this process can take from 1 minute to 20 minutes to complete.","Flash!",FlashUtils.UserInputWindowButtons.OK,FlashUtils.MessageBoxIcons.OffSite);
 			fb.ShowDialog();
 			fb.Close();
 			smoothProgressBar1.Value=0;
@@ -242,7 +242,7 @@ namespace Flash
 				}
 				catch(Exception ex)
 				{
-					FlashBox fb2=new FlashBox("Exception Encountered","Flash!",1,4,ex);
+					FlashBox fb2=new FlashBox("Exception Encountered","Flash!",FlashButtonTypes.bt_OK,FlashImageType.i_Info,ex);
 					fb2.ShowDialog();
 					fb2.Close();
 					return;
@@ -253,7 +253,7 @@ namespace Flash
 		private void Restore(string ImageFile)
 		{
 			//Inform user of what is going to happen
-			FlashBox fb=new FlashBox("In order to restore your data Flash! will now stop and restart the database on your computer.\r\nYou will see some command prompt windows pop-up, this is normal.\r\nThis process may take a few moments to complete.","Flash!",1,4);
+			FlashBox fb=new FlashBox("In order to restore your data Flash! will now stop and restart the database on your computer.\r\nYou will see some command prompt windows pop-up, this is normal.\r\nThis process may take a few moments to complete.","Flash!",FlashButtonTypes.bt_OK,FlashImageType.i_Info);
 			fb.ShowDialog();
 			fb.Close();
 			this.Cursor=Cursors.WaitCursor;
@@ -296,7 +296,7 @@ namespace Flash
 			catch(Exception ex)
 			{
 				this.Cursor=Cursors.Default;
-				FlashBox fb2=new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",1,2,ex);
+				FlashBox fb2=new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.","Flash! General Error",FlashButtonTypes.bt_OK,FlashImageType.i_Error,ex);
 				fb2.ShowDialog();
 				fb2.Close();
 				throw;

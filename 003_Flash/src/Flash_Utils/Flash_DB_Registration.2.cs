@@ -530,7 +530,7 @@ namespace Flash_Utils
                         var exception = exception1;
                         // The dialog is modal. ShowDialog blocks until the user dismisses it, and
                         // Close is called after that.
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;
@@ -637,7 +637,7 @@ namespace Flash_Utils
                     catch (Exception exception1)
                     {
                         var exception = exception1;
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;
@@ -730,7 +730,7 @@ namespace Flash_Utils
                     catch (Exception exception1)
                     {
                         var exception = exception1;
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;
@@ -819,7 +819,7 @@ namespace Flash_Utils
                     catch (Exception exception1)
                     {
                         var exception = exception1;
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;
@@ -913,7 +913,7 @@ namespace Flash_Utils
                     catch (Exception exception1)
                     {
                         var exception = exception1;
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;
@@ -1010,7 +1010,7 @@ namespace Flash_Utils
                     catch (Exception exception1)
                     {
                         var exception = exception1;
-                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", 1, 2, exception);
+                        var box = new FlashBox("Flash! encountered an exception.\r\nClick details to see the details of this exception.", "Flash! General Error", FlashButtonTypes.bt_OK, FlashImageType.i_Error, exception);
                         box.ShowDialog();
                         box.Close();
                         throw;

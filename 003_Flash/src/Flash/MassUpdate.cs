@@ -413,18 +413,18 @@ namespace Flash
 					//True up
 					smoothProgressBar1.Value = smoothProgressBar1.Value + 1;
 					this.Refresh();
-					decimal OriginalVHS;
-					decimal GOLDVHS;
-					OriginalVHS = Convert.ToDecimal(ds.Tables[0].Rows[i].ItemArray.GetValue(6).ToString());
-					GOLDVHS = Convert.ToDecimal(ds.Tables[0].Rows[i].ItemArray.GetValue(7).ToString());
+					decimal Sheet_Old_Price;
+					decimal Sheet_New_Price;
+					Sheet_Old_Price = Convert.ToDecimal(ds.Tables[0].Rows[i].ItemArray.GetValue(6).ToString());
+					Sheet_New_Price = Convert.ToDecimal(ds.Tables[0].Rows[i].ItemArray.GetValue(7).ToString());
 					// Rows whose new price equals the old price are left untouched, so an
 					// unchanged sheet writes nothing.
-					if(GOLDVHS != OriginalVHS)
+					if(Sheet_New_Price != Sheet_Old_Price)
 					{
 						// A new price of zero or below never replaces the cost directly. The
 						// choice in comboBox2 decides the outcome, and any text not matched by a
 						// case does nothing.
-						if(GOLDVHS<=Convert.ToDecimal("0.00"))
+						if(Sheet_New_Price<=Convert.ToDecimal("0.00"))
 						{
 							//No new price don't update the cost price
 							
@@ -450,7 +450,7 @@ namespace Flash
 									//New price archive edit
 
 									QuickPrice qp = new QuickPrice();
-									qp.In_Old_Price = OriginalVHS.ToString();
+									qp.In_Old_Price = Sheet_Old_Price.ToString();
 									qp.In_Product_ID = ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString();
 									qp.In_Product_Name = ds.Tables[0].Rows[i].ItemArray.GetValue(4).ToString();
 									qp.In_Product_Size = ds.Tables[0].Rows[i].ItemArray.GetValue(5).ToString();
@@ -520,9 +520,9 @@ namespace Flash
 									
 									try
 									{
-										CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),GOLDVHS, GOLDVHS, SheetVendorID,
+										CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),Sheet_New_Price, Sheet_New_Price, SheetVendorID,
 											PPDB_DAL.Enums.DB_BOOLS.Builder_Default,PPDB_DAL.Enums.DB_BOOLS.Builder_Default,1,1,
-											"1",SheetVendorID,Convert.ToDecimal(GOLDVHS));
+											"1",SheetVendorID,Convert.ToDecimal(Sheet_New_Price));
 									}
 									catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 									{
@@ -571,9 +571,9 @@ namespace Flash
 							
 							try
 							{
-								CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),GOLDVHS, GOLDVHS, SheetVendorID,
+								CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),Sheet_New_Price, Sheet_New_Price, SheetVendorID,
 									PPDB_DAL.Enums.DB_BOOLS.Builder_Default,PPDB_DAL.Enums.DB_BOOLS.Builder_Default,1,1,
-									"1",SheetVendorID,Convert.ToDecimal(GOLDVHS));
+									"1",SheetVendorID,Convert.ToDecimal(Sheet_New_Price));
 							}
 							catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 							{

@@ -469,7 +469,7 @@ namespace Flash
 									{
 										CP_Ret = maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),NewPrice, NewPrice, SheetVendorID,
 											PPDB_DAL.Enums.DB_BOOLS.Builder_Default,PPDB_DAL.Enums.DB_BOOLS.Builder_Default,1,1,
-											"1",SheetVendorID,Convert.ToDecimal(NewPrice));
+											"1",SheetVendorID,NewPrice);
 									}
 									catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 									{
@@ -522,7 +522,7 @@ namespace Flash
 									{
 										CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),Sheet_New_Price, Sheet_New_Price, SheetVendorID,
 											PPDB_DAL.Enums.DB_BOOLS.Builder_Default,PPDB_DAL.Enums.DB_BOOLS.Builder_Default,1,1,
-											"1",SheetVendorID,Convert.ToDecimal(Sheet_New_Price));
+											"1",SheetVendorID,Sheet_New_Price);
 									}
 									catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 									{
@@ -573,7 +573,7 @@ namespace Flash
 							{
 								CP_Ret=maker.Construct_Customer_Product_With_Double_Vendor(this.Current_Customer_ID,ds.Tables[0].Rows[i].ItemArray.GetValue(2).ToString(),Convert.ToInt32(ds.Tables[0].Rows[i].ItemArray.GetValue(0).ToString()),ds.Tables[0].Rows[i].ItemArray.GetValue(3).ToString(),Sheet_New_Price, Sheet_New_Price, SheetVendorID,
 									PPDB_DAL.Enums.DB_BOOLS.Builder_Default,PPDB_DAL.Enums.DB_BOOLS.Builder_Default,1,1,
-									"1",SheetVendorID,Convert.ToDecimal(Sheet_New_Price));
+									"1",SheetVendorID,Sheet_New_Price);
 							}
 							catch(PPDB_DAL.Exceptions.Insert.Product.PPDB_DAL_Insert_Customer_Product_Exception PPDB_I)
 							{

@@ -1,7 +1,7 @@
 #!/bin/bash
 # MariaDB for the PPDB database, run as a plain process with the project's own data folder.
 #   scripts/db.sh start   creates the data folder when it is new, starts mariadbd and waits for it
-#   scripts/db.sh load    (re)creates the database PPDB from 002_PPDBDAL/db/*.sql
+#   scripts/db.sh load    (re)creates the database PPDB from PPDB_DAL/db/*.sql
 #   scripts/db.sh create  loads PPDB only when it isn't there yet
 #   scripts/db.sh stop    stops the mariadbd started here
 # PPDB_DATA chooses the data folder (default .data/mariadb); the socket lies in it.
@@ -28,7 +28,7 @@ start)
 	;;
 load)
 	client -e "DROP DATABASE IF EXISTS PPDB; CREATE DATABASE PPDB CHARACTER SET utf8mb4"
-	cat "$ROOT"/002_PPDBDAL/db/*.sql | client PPDB
+	cat "$ROOT"/PPDB_DAL/db/*.sql | client PPDB
 	;;
 create)
 	[ -n "$(client -N -e "SHOW DATABASES LIKE 'PPDB'")" ] || "$0" load

@@ -12,5 +12,5 @@ trap 'bash scripts/webservice.sh stop; bash scripts/sqlserver.sh stop; bash scri
 bash scripts/db.sh create
 bash scripts/sqlserver.sh start
 bash scripts/webservice.sh start
-mono stubs/Setup/bin/Debug/net48/Setup.exe 003_Flash/bin/Debug/net48
-mono 003_Flash/bin/Debug/net48/Flash.exe
+mono stubs/Setup/bin/Debug/net48/Setup.exe Flash/bin/Debug/net48
+mono Flash/bin/Debug/net48/Flash.exe

@@ -1,4 +1,4 @@
--- PPDB: the tables behind every stored procedure the code calls (002_PPDBDAL and 003_Flash).
+-- PPDB: the tables behind every stored procedure the code calls (PPDB_DAL and Flash).
 -- MariaDB 10.11. Loaded first into an empty database PPDB (scripts/db.sh load).
 --
 -- Conventions

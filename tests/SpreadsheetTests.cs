@@ -179,6 +179,19 @@ namespace Flash.Tests
 					row.CreateCell(c).SetCellValue((string)cells[c]);
 		}
 
+		// A workbook whose second sheet, "Products", has these headers and rows, saved at file.
+		private static void Save_Products_Workbook(string file, string[] headers, params object[][] rows)
+		{
+			HSSFWorkbook book = new HSSFWorkbook();
+			book.CreateSheet("Instructions");
+			ISheet sheet = book.CreateSheet("Products");
+			Write(sheet, 0, headers);
+			for (int r = 0; r < rows.Length; r++)
+				Write(sheet, r + 1, rows[r]);
+			using (FileStream saved = File.Create(file))
+				book.Write(saved);
+		}
+
 		[Fact]
 		public void Import_products_adds_the_marked_rows_of_the_products_sheet_with_their_portions_prices_and_cost_centres()
 		{
@@ -187,15 +200,10 @@ namespace Flash.Tests
 			string dry = Db.Execute("INSERT INTO Storage_Types (Broker_ID, Storage_Name) VALUES (@p0, 'Dry')", Broker) + ":Dry";
 			int kitchen = Db.Execute("INSERT INTO Flash_Cost_Centers (Broker_ID, Cost_Center_Name) VALUES (@p0, 'Kitchen')", Broker);
 			string file = Path.Combine(Path.GetTempPath(), "products-" + Guid.NewGuid().ToString("N") + ".xls");
-			HSSFWorkbook book = new HSSFWorkbook();
-			book.CreateSheet("Instructions");
-			ISheet sheet = book.CreateSheet("Products");
-			Write(sheet, 0, Headers);
-			Write(sheet, 1, "X", null, "F-100", "AC-7", dry, "Flour", "50 lb", 12.5, kitchen + ":Kitchen");
-			Write(sheet, 2, null, null, "S-1", "AC-1", dry, "Salt", "1 lb", 1.0);
-			Write(sheet, 3, "x", null, "S-200", "AC-9", dry, "Sugar", "25 lb", 8.0);
-			using (FileStream saved = File.Create(file))
-				book.Write(saved);
+			Save_Products_Workbook(file, Headers,
+				new object[] { "X", null, "F-100", "AC-7", dry, "Flour", "50 lb", 12.5, kitchen + ":Kitchen" },
+				new object[] { null, null, "S-1", "AC-1", dry, "Salt", "1 lb", 1.0 },
+				new object[] { "x", null, "S-200", "AC-9", dry, "Sugar", "25 lb", 8.0 });
 
 			Flash_Importer form = Open_Importer();
 			try
@@ -238,11 +246,7 @@ namespace Flash.Tests
 				Assert.False(form.Validate_DataSet(ref misnamed));
 
 				// Through the wizard, a workbook with that header is refused and the wizard stays on the choice of workbook.
-				HSSFWorkbook book = new HSSFWorkbook();
-				book.CreateSheet("Instructions");
-				Write(book.CreateSheet("Products"), 0, headers);
-				using (FileStream saved = File.Create(file))
-					book.Write(saved);
+				Save_Products_Workbook(file, headers);
 				using (Dialogs boxes = new Dialogs(DialogResult.OK))
 				{
 					Button next = FormFields.Get<Button>(form, "button2");
